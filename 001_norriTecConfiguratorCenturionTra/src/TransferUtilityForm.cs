@@ -1,0 +1,842 @@
+using System;
+using System.Windows.Forms;
+
+namespace norriTec.Configurator.Centurion.TransferUtility
+{
+    public partial class TransferUtilityForm : Form
+    {
+        #region MV-5 event methods
+        private void bt_downloadMV5stdFirmware_Click(object sender, EventArgs e)
+        {
+            string partNumber = string.Empty;
+            string fileType = string.Empty;
+            string sz_file = string.Empty;
+
+            if (cbMV5std_binfile.Checked == false)
+            {
+                openFileDialog.Title = "Select BIN file to send to EZ View";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Filter = "EZ View Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.updateMV5Path;
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    // The folder of the chosen file is saved as the next starting folder.
+                    // LastIndexOf finds the final backslash, so "C:\fw\a.bin" stores "C:\fw". The
+                    // setting is saved before the file is checked, so even a rejected file updates
+                    // it.
+                    Properties.Settings.Default.updateMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+
+                    try
+                    {
+                        // The header read fills fileType through the ref parameter and returns the
+                        // part number. Both must match before anything is sent.
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        // Both MV-5 and C4-1 application images are accepted for the display. Any
+                        // other part, or any file type other than application, is refused before
+                        // USB is touched.
+                        if ((fileType == "FILE_TYPE_APPLICATION") && ((partNumber == "PELLELIX_MV-5") || (partNumber == "PELLELIX_C4-1")))
+                        {
+                            // The temp directory is given with a trailing backslash because the
+                            // API is passed a directory prefix. The finally block below clears
+                            // temp files whether the send succeeds, is refused or throws.
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                        }
+                        else
+                        {
+                            // The message shows the part number and file type read from the
+                            // header, so the user can see which device the file was built for.
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        // This runs after both a refused file and an exception, so temp files
+                        // never outlive a single click.
+                        Program.CleanUpTempFiles();
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_MV5sr0p5_file_name;
+                // The bundled file's folder is worked out before the existence check. The path
+                // must contain a backslash, otherwise Remove(-1) throws.
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                // The bundled file is sent without reading its header. Only its presence on disk
+                // is checked.
+                if (System.IO.File.Exists(sz_file))
+                {
+                    try
+                    {
+                        // When the bundled file is used, the API works from that file's own folder
+                        // rather than the temp directory.
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                        PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+                else
+                {
+                    // The full path is shown, so the user can see where the bundled file was
+                    // expected.
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        private void bt_downloadMV5wMV5e_Click(object sender, EventArgs e)
+        {
+            string partNumber = string.Empty;
+            string fileType = string.Empty;
+            string sz_file = string.Empty;
+
+            if (cbMV5e_binfile.Checked == false)
+            {
+                openFileDialog.Title = "Select MV-5e BIN file to send to MV-5";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Filter = "MV-5 Controller Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.storeMV5eInMV5Path;
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)  // if valid file
+                {
+                    Properties.Settings.Default.storeMV5eInMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+
+                    try
+                    {
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        // Only an MV-5 application image is accepted here. A C4-1 image, accepted
+                        // by the plain MV-5 update, is refused because it will also be stored as
+                        // MV-5e firmware.
+                        if ((fileType == "FILE_TYPE_APPLICATION") && partNumber == "PELLELIX_MV-5")
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadMV5eToMV5(usbi, sz_file);
+                            // The same file is sent in two steps: first to be stored on the MV-5
+                            // as MV-5e firmware, then to update the display itself. The first step
+                            // must finish without throwing before the second starts; if it throws,
+                            // the second never runs.
+                            PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_MV5e_file_name;
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    try
+                    {
+                        // Unlike the bundled MV-5 display update, the bundled MV-5e file is
+                        // header-checked before it is sent, because it goes to two places.
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        if ((fileType == "FILE_TYPE_APPLICATION") && partNumber == "PELLELIX_MV-5")
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                            // This is the same two-step order as the picked-file path: first store
+                            // on the MV-5, then update the display.
+                            PELLELIX_Config.DownloadMV5eToMV5(usbi, sz_file);
+                            PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        private void cbMV5std_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+            // Ticking or clearing this box first sets all MV-5 buttons and checkboxes together.
+            // The lines after it then re-enable this box and its own button, so the control just
+            // changed stays usable.
+            set_status_all_MV5_buttons_checkboxes(cbMV5std_binfile.Checked, sender);
+            // The checkbox is re-enabled only when its text does not show the missing-file marker.
+            // A box whose bundled file was not found stays disabled.
+            if (cbMV5std_binfile.Text != sz_file_missing)
+            {
+                cbMV5std_binfile.Enabled = true;
+            }
+            // The button stays enabled either way, because with the box cleared it falls back to
+            // the file dialog.
+            bt_downloadMV5stdFirmware.Enabled = true;
+        }
+
+        private void cbMV5e_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+            // This follows the same rule as the plain MV-5 checkbox: group update first, then this
+            // box and its button are re-enabled.
+            set_status_all_MV5_buttons_checkboxes(cbMV5e_binfile.Checked, sender);
+            if (cbMV5e_binfile.Text != sz_file_missing)
+            {
+                cbMV5e_binfile.Enabled = true;
+            }
+            bt_downloadMV5wMV5e_firmware.Enabled = true;
+        }
+        #endregion
+
+        #region C5 event methods
+        private void cbC5Std_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+            // This sets all C5 controls as a group, then restores this checkbox (unless its file
+            // is missing) and its download button.
+            set_status_all_C5_buttons_checkboxes(cbC5Std_binfile.Checked, sender);
+            if (cbC5Std_binfile.Text != sz_file_missing)
+            {
+                cbC5Std_binfile.Enabled = true;
+            }
+            bt_downloadC5stdFirmware.Enabled = true;
+        }
+
+        private void cbC5asC4_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+            // Here the checkbox is always re-enabled. The C5-as-C4 download button is enabled only
+            // when the bundled file is not marked missing.
+            set_status_all_C5_buttons_checkboxes(cbC5asC4_binfile.Checked, sender);
+            cbC5asC4_binfile.Enabled = true;
+            if (cbC5asC4_binfile.Text != sz_file_missing)
+            {
+                bt_download_C5asC4_firmware.Enabled = true;
+            }
+        }
+
+        private void cbMV5std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+            // This is the same group-then-restore pattern for the MV-5-in-C5 checkbox and its
+            // button.
+            set_status_all_C5_buttons_checkboxes(cbMV5std_inC5_binfile.Checked, sender);
+            if (cbMV5std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbMV5std_inC5_binfile.Enabled = true;
+            }
+            bt_downloadC5wMV5.Enabled = true;
+        }
+
+        private void btSr1_downloadC5stdFirmware_Click(object sender, EventArgs e)
+        {
+            string partNumber = string.Empty;
+            string fileType = string.Empty;
+            string sz_file = string.Empty;
+
+            if (cbSr1C5Std_binfile.Checked == false)
+            {
+                openFileDialog.Title = "Select BIN file to send to Centurion";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Filter = "C5 Controller Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.updateC51Path;
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Properties.Settings.Default.updateC51Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+
+                    try
+                    {
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        // C5 firmware is matched against the C5_1_SERIES constant, and only
+                        // application images are accepted.
+                        if ((fileType == "FILE_TYPE_APPLICATION") && (partNumber == C5_1_SERIES))
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_C5sr1p0_file_name;
+                // The bundled Sr1 C5 file is located by its full path, and its folder becomes the
+                // API's working directory.
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    try
+                    {
+                        // The bundled C5 file is sent without a header check. Only its existence
+                        // on disk is tested.
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                        PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        private void btSr1_download_C5asC4_firmware_Click(object sender, EventArgs e)
+        {
+            string partNumber = string.Empty;
+            string fileType = string.Empty;
+            string sz_file = string.Empty;
+
+            if (cbSr1C5asC4_binfile.Checked == false)
+            {
+                openFileDialog.Title = "Select BIN file to send to Centurion";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Filter = "C5 Controller Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.Multiselect = false;
+                // The C5-as-C4 picker keeps its own remembered folder, separate from the plain C5
+                // update.
+                openFileDialog.InitialDirectory = Properties.Settings.Default.updateC51asC5ePath;
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Properties.Settings.Default.updateC51asC5ePath = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+
+                    try
+                    {
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        // A C5-as-C4 download still requires a C5-series application image in the
+                        // header.
+                        if ((fileType == "FILE_TYPE_APPLICATION") && partNumber == C5_1_SERIES)
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                // The bundled file for this button is the C5e image, not the plain C5 one.
+                sz_file = sz_C5e_file_name;
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    try
+                    {
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                        PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        private void btSr1_downloadC5wMV5_Click(object sender, EventArgs e)
+        {
+            // Empty strings act as defaults in case the header read is skipped or fails before it
+            // assigns a value.
+            string partNumber = "";
+            string fileType = "";
+            string sz_file = "";
+
+            if (cbSr1MV5std_inC5_binfile.Checked == false)
+            {
+                openFileDialog.Title = "Select MV-5 BIN file to send to C5";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Filter = "MV-5 Controller Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.storeMV5Path;
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Properties.Settings.Default.storeMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+
+                    try
+                    {
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        // Only an MV-5 application image may be stored in the C5. C4-1 images are
+                        // refused here.
+                        if ((fileType == "FILE_TYPE_APPLICATION") && partNumber == "PELLELIX_MV-5")
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadC5wMV5(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_MV5sr1p0_file_name;
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    try
+                    {
+                        // The bundled MV-5 file is header-checked before it is stored in the C5.
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        if ((fileType == "FILE_TYPE_APPLICATION") && partNumber == "PELLELIX_MV-5")
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                            // The same MV-5 file is used here as in the bundled Sr1 MV-5 display
+                            // update; this call stores it in the C5.
+                            PELLELIX_Config.DownloadC5wMV5(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+
+
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+            }
+        }
+
+        private void btSr1_downloadC5wMX4_Click(object sender, EventArgs e)
+        {
+            Button btn = (Button)sender;
+            string PartNumber = string.Empty;
+            string FileType = string.Empty;
+            string sz_file = string.Empty;
+
+            // One handler serves both the Sr1 and Sr2 MX4 buttons. The sender's Name decides which
+            // series' checkbox counts. If the ticked box belongs to the other series, this button
+            // still opens the file dialog.
+            if (((cbSr1MX4std_inC5_binfile.Checked == false) && (btn.Name == btSr1_downloadC5wMX4.Name))
+                || ((cbSr2MX4std_inC5_binfile.Checked == false) && (btn.Name == btSr2_downloadC5wMX4.Name)))
+            {
+                openFileDialog.Title = "Select MX4 BIN file to send to C5";
+                openFileDialog.Filter = "MX4 Controller Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.DefaultExt = "bin";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.storeMX4Path;
+
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Properties.Settings.Default.storeMX4Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+                    // The header is read outside any try block, so an exception from reading or
+                    // sending is not passed to HandleException here, and temp files are not
+                    // cleared by this handler.
+                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                    // An MX4 image must report part MX4-R2 and be an application file.
+                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX4-R2"))
+                    {
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                        PELLELIX_Config.DownloadC5wMX4(usbi, sz_file);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_MX4_file_name;
+                // The folder of the bundled MX4 file is taken from its path; the path must contain
+                // a backslash.
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX4-R2"))
+                    {
+                        // The bundled MX4 file's folder is passed here as it is.
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir, true);
+                        PELLELIX_Config.DownloadC5wMX4(usbi, sz_file);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        private void btSr1_downloadC5wMX5_Click(object sender, EventArgs e)
+        {
+            Button btn = (Button)sender;
+            string PartNumber = string.Empty;
+            string FileType = string.Empty;
+            string sz_file = string.Empty;
+
+            // Shared by the Sr1 and Sr2 MX5 buttons in the same way as the MX4 handler. Only the
+            // checkbox that matches the clicked button's Name decides between the dialog and the
+            // bundled file.
+            if (((cbSr1MX5std_inC5_binfile.Checked == false) && (btn.Name == btSr1_downloadC5wMX5.Name))
+                || ((cbSr2MX5std_inC5_binfile.Checked == false) && (btn.Name == btSr2_downloadC5wMX5.Name)))
+            {
+                openFileDialog.Title = "Select MX5 BIN file to send to C5";
+                openFileDialog.Filter = "MX5 Controller Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.DefaultExt = "bin";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.storeMX5Path;
+
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Properties.Settings.Default.storeMX5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                    // An MX5 image must report part MX5-R2 and be an application file.
+                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX5-R2"))
+                    {
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                        PELLELIX_Config.DownloadC5wMX5(usbi, sz_file);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_MX5_file_name;
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX5-R2"))
+                    {
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                        // This stores MX5 firmware in the C5 from the bundled file's folder, after
+                        // the header check passes.
+                        PELLELIX_Config.DownloadC5wMX5(usbi, sz_file);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        private void btSr1_downloadMV5stdFirmware_Click(object sender, EventArgs e)
+        {
+            string partNumber = string.Empty;
+            string fileType = string.Empty;
+            string sz_file = string.Empty;
+
+            // Ticking either Sr1 checkbox selects the bundled Sr1 MV-5 file. There is no separate
+            // bundled MV-5e file for this button.
+            if ((cbSr1MV5std_binfile.Checked == false) && (cbSr1MV5e_binfile.Checked == false))
+            {
+                openFileDialog.Title = "Select BIN file to send to EZ View";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Filter = "EZ View Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.updateMV5Path;
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    Properties.Settings.Default.updateMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+
+                    try
+                    {
+                        partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                        if ((fileType == "FILE_TYPE_APPLICATION") && ((partNumber == "PELLELIX_MV-5") || (partNumber == "PELLELIX_C4-1")))
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_MV5sr1p0_file_name;
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    try
+                    {
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                        PELLELIX_Config.DownloadFirmwareToEZView(usbi, sz_file);
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        private void btSr1_downloadC5wMX3_Click(object sender, EventArgs e)
+        {
+            Button btn = (Button)sender;
+            string PartNumber = string.Empty;
+            string FileType = string.Empty;
+            string sz_file = string.Empty;
+
+            // Shared by the Sr1 and Sr2 MX3 buttons. The sender's Name picks which series'
+            // checkbox decides between the dialog and the bundled file.
+            if (((cbSr1MX3std_inC5_binfile.Checked == false) && (btn.Name == btSr1_downloadC5wMX3.Name))
+                || ((cbSr2MX3std_inC5_binfile.Checked == false) && (btn.Name == btSr2_downloadC5wMX3.Name)))
+            {
+                // The header check below compares MX3 files with the C5 part number. A wrong C5
+                // file can therefore pass it, and the user is warned before picking one.
+                MessageBox.Show("The PC tool does not have a way to distinguish between C5 and MX3 firmware files.  Make sure you select the correct file.",
+                    "File Selection Warning",
+                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                openFileDialog.Title = "Select MX3 BIN file to send to C5";
+                openFileDialog.Filter = "MX3 Controller Firmware (*.bin)|*.bin|All Files|*.*";
+                openFileDialog.DefaultExt = "bin";
+                openFileDialog.FileName = "*.bin";
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = Properties.Settings.Default.storeMX3Path;
+
+                if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    // The MX3 picker remembers its own folder, separate from the C5 update
+                    // folders.
+                    Properties.Settings.Default.storeMX3Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.Save();
+
+                    sz_file = openFileDialog.FileName;
+                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                    // An MX3 file is accepted when its header reports the C5 series part number,
+                    // not an MX3 one.
+                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == C5_1_SERIES))
+                    {
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                        PELLELIX_Config.DownloadC5wMX3(usbi, sz_file);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+
+                    }
+                }
+            }
+            else
+            {
+                string file_dir;
+
+                sz_file = sz_MX3_file_name;
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+
+                if (System.IO.File.Exists(sz_file))
+                {
+                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                    // The bundled MX3 file goes through the same C5-series header check as a
+                    // picked one.
+                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == C5_1_SERIES))
+                    {
+                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                        PELLELIX_Config.DownloadC5wMX3(usbi, sz_file);
+                    }
+                    else
+                    {
+                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                        "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                        "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
+                }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
+            }
+        }
+
+        #endregion
+    }
+}
