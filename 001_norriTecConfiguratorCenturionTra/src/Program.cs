@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using norriTec.MET.DalsaVik;
-using C3ToC4ConversionUtility;
+using DalsaVik;
+using norriTec.Configurator.Centurion.C3ToC4ConversionUtility;
 using PowerVision.USBHid;
 using System.IO;
 using System.Xml.Schema;
-using C4ToC5ConversionUtility;
+using norriTec.Configurator.Centurion.C4ToC5ConversionUtility;
 using norriTec.Configurator.Centurion.TransferUtility.Properties;
 using System.Resources;
 

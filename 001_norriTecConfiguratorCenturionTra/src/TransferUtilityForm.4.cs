@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using norriTec.MET.DalsaVik;
-using C3ToC4ConversionUtility;
-using C4ToC5ConversionUtility;
+using DalsaVik;
+using norriTec.Configurator.Centurion.C3ToC4ConversionUtility;
+using norriTec.Configurator.Centurion.C4ToC5ConversionUtility;
 using PowerVision.USBHid;
 using System.Drawing.Imaging;
 using System.Resources;

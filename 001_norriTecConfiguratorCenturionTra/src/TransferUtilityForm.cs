@@ -5,6 +5,159 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 {
     public partial class TransferUtilityForm : Form
     {
+        #region Form fields
+        /// <summary>
+        /// The part name that BINFile_GetDevice reports for C5 Series controller images.
+        /// </summary>
+        private const string C5_1_SERIES = "PELLELIX_C5-1";
+
+        /// <summary>
+        /// Shown in place of a bundled file's name when the file is not in the firmware folder.
+        /// </summary>
+        private string sz_file_missing = "File Missing";
+        private string sz_usb_file_save_location = string.Empty;
+        private string sz_ftp_file_dir = string.Empty;
+        private string sz_local_temp_dir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Zaldaren Configurations\\transferUtility\\temp";
+
+        // The bundled files are the ones that Program.MoveDbFiles copies into the user's
+        // firmware folders at start.
+        private static string sz_C4_firmware_dir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Zaldaren Configurations\\CENTURION C4\\Firmware\\";
+        private static string sz_C5_firmware_dir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Zaldaren Configurations\\CENTURION C5\\Firmware\\";
+        private string sz_C4std_file_name = sz_C4_firmware_dir + "C4std.S19";
+        private string sz_MV5sr0p5_file_name = sz_C5_firmware_dir + "MV5_SR0p5.BIN";
+        private string sz_MV5sr1p0_file_name = sz_C5_firmware_dir + "MV5_SR1p0.BIN";
+        private string sz_MV5e_file_name = sz_C5_firmware_dir + "MV5e.BIN";
+        private string sz_C5sr1p0_file_name = sz_C5_firmware_dir + "C5_SR1p0.BIN";
+        private string sz_C5e_file_name = sz_C5_firmware_dir + "C5e.BIN";
+        private string sz_MX3_file_name = sz_C5_firmware_dir + "MX3.BIN";
+        private string sz_MX4_file_name = sz_C5_firmware_dir + "MX4.BIN";
+        private string sz_MX5_file_name = sz_C5_firmware_dir + "MX5.BIN";
+
+        /// <summary>
+        /// Kept for the whole session: its FormClosing only hides it.
+        /// </summary>
+        private frmFTPData ftp_data_form = null;
+
+        private string TempFileDirectory
+        {
+            get { return Program.TempFileDirectory; }
+        }
+        #endregion
+
+        #region Form event methods
+        public TransferUtilityForm(int recovery_mode)
+        {
+            InitializeComponent();
+
+            // The recovery and bootloader updates can leave a controller unusable, so they are
+            // offered only when the program is started with -recovery.
+            button_update_recovery_file.Visible = (recovery_mode == 1);
+            buttonUpdateC5Bootloader.Visible = (recovery_mode == 1);
+
+            foreach (Button bt in new Button[] { bt_uploadC4Config, btUploadC5eConfig, bt_uploadC5Config, btSr1_uploadC5Config, btSr2_uploadC5Config })
+                toolTip.SetToolTip(bt, TransferUtilityMessages.ToolTipUploadConfig);
+            foreach (Button bt in new Button[] { bt_downloadC4Config, btDownloadC5eConfig, bt_downloadC5Config, btSr1_downloadC5Config, btSr2_downloadC5Config })
+                toolTip.SetToolTip(bt, TransferUtilityMessages.ToolTipDownloadConfig);
+            foreach (Button bt in new Button[] { bt_downloadC4stdFirmware, btDownloadC5eFirmware, btUpdateC51asC5eFirmware, bt_downloadC5stdFirmware, bt_download_C5asC4_firmware,
+                btSr1_downloadC5stdFirmware, btSr1_download_C5asC4_firmware, btSr2_downloadC5stdFirmware, buttonUpdateC5Bootloader })
+                toolTip.SetToolTip(bt, TransferUtilityMessages.ToolTipDownloadFirmwareController);
+            foreach (Button bt in new Button[] { bt_downloadC4_3_DspFirmware, bt_download_MV3_firmware, bt_downloadMV5stdFirmware, btSr1_downloadMV5stdFirmware })
+                toolTip.SetToolTip(bt, TransferUtilityMessages.ToolTipDownloadFirmwareDisplayUnit);
+            toolTip.SetToolTip(bt_downloadMV5wMV5e_firmware, TransferUtilityMessages.ToolTipDownloadMV5wMV5e);
+            toolTip.SetToolTip(btSr1_downloadMV5wMV5e_firmware, TransferUtilityMessages.ToolTipDownloadMV5wMV5e);
+            toolTip.SetToolTip(bt_downloadC5wMV5, TransferUtilityMessages.ToolTipDownloadC5wMV5);
+            toolTip.SetToolTip(btSr1_downloadC5wMV5, TransferUtilityMessages.ToolTipDownloadC5wMV5);
+            toolTip.SetToolTip(button_update_recovery_file, TransferUtilityMessages.ToolTipDownloadC5_MV5Recovery);
+        }
+
+        private void TransferUtilityForm_Load(object sender, EventArgs e)
+        {
+        }
+
+        private void TransferUtilityForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Properties.Settings.Default.Save();
+            Program.CleanUpTempFiles();
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void toolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Each Hardware Select item brings up the tab of the same name.
+            if (sender == toolStripMenuItemLegacy) tcFileTransfer.SelectedTab = tpLegacyAndC4;
+            else if (sender == toolStripMenuItemSR0p5) tcFileTransfer.SelectedTab = tpC5SR05;
+            else if (sender == toolStripMenuItemSR1p0) tcFileTransfer.SelectedTab = tpC5SR10;
+            else if (sender == toolStripMenuItemSR2p0) tcFileTransfer.SelectedTab = tpC5SR20;
+            else if (sender == toolStripMenuItemMVIEWTouchSR1p0) tcFileTransfer.SelectedTab = tpMViewSR10;
+            else if (sender == toolStripMenuItemMVIEWTouchSR2p0) tcFileTransfer.SelectedTab = tpMViewSR20;
+        }
+
+        private void toolStripMenuItemHelp_Click(object sender, EventArgs e)
+        {
+            // The help ships as a text file beside the program.
+            string sz_help_file = System.IO.Path.Combine(Application.StartupPath, "TransferUtilityHelp.txt");
+            try
+            {
+                MessageBox.Show(this, System.IO.File.ReadAllText(sz_help_file), viewHelpToolStripMenuItem.Text.Replace("&", ""), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+        }
+
+        private void checkForFileUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ftp_data_form == null) ftp_data_form = new frmFTPData();
+            ftp_data_form.Show();
+            ftp_data_form.BringToFront();
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(this, TransferUtilityMessages.AboutWindowTextFormat(Application.ProductVersion), aboutToolStripMenuItem.Text.Replace("&", ""), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void pictureBoxLogo_Click(object sender, EventArgs e)
+        {
+            aboutToolStripMenuItem_Click(sender, e);
+        }
+
+        private void linkLabelUpgrade_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            if (MessageBox.Show(this, TransferUtilityMessages.ConfigurationUpgradeWarningFormat("C4"), TransferUtilityMessages.WARNING, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+            {
+                using (ConfigUpgradeForm upgrade_form = new ConfigUpgradeForm("C3 To C4 Configuration Upgrade", "C4"))
+                {
+                    upgrade_form.ShowDialog(this);
+                }
+            }
+        }
+
+        private void linkLabelUpgradeC4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            if (MessageBox.Show(this, TransferUtilityMessages.ConfigurationUpgradeWarningFormat("C5"), TransferUtilityMessages.WARNING, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+            {
+                using (ConfigUpgradeForm upgrade_form = new ConfigUpgradeForm("C4 To C5 Configuration Upgrade", "C5"))
+                {
+                    upgrade_form.ShowDialog(this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reports an exception from a transfer; the handlers call it from their catch blocks.
+        /// </summary>
+        private void HandleException(Exception ex)
+        {
+            MessageBox.Show(this, ex.Message, TransferUtilityMessages.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+        #endregion
+
         #region MV-5 event methods
         private void bt_downloadMV5stdFirmware_Click(object sender, EventArgs e)
         {
@@ -837,6 +990,196 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             }
         }
 
+        #endregion
+
+        #region Firmware event methods
+        private void C4std_S19File_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void btDownloadC5eFirmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btSr1_downloadMV5wMV5e_firmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void btSr2_downloadC5stdFirmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadC4_3_DspFirmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadC4stdFirmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadC5asC4Firmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadC5stdFirmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadC5wMV5_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadMV3Firmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_download_C5asC4_firmware_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void buttonUpdateC5Bootloader_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void button_update_recovery_file_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void cbC5eC5eFirmware_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbC5eStandardFw_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1C5Std_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1C5asC4_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1MV5e_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1MV5std_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1MV5std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1MX3std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1MX4std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr1MX5std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr2C5Std_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr2MX3std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr2MX4std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void cbSr2MX5std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Part names by the hardware type code in bytes 28-29 of a BIN file's header.
+        /// </summary>
+        private static readonly System.Collections.Generic.Dictionary<ushort, string> hardware_type_names = new System.Collections.Generic.Dictionary<ushort, string>
+        {
+            { 25, "PELLELIX_C4-1" },
+            { 26, "PELLELIX_MV-5" },
+            { 27, C5_1_SERIES },
+            { 28, "MX4-R2" },
+            { 29, "MX5-R2" },
+        };
+
+        /// <summary>
+        /// File types by the file id in bytes 30-31 of a BIN file's header.
+        /// </summary>
+        private static readonly System.Collections.Generic.Dictionary<ushort, string> file_type_names = new System.Collections.Generic.Dictionary<ushort, string>
+        {
+            { 1, "FILE_TYPE_APPLICATION" },
+            { 2, "FILE_TYPE_BOOTLOADER" },
+            { 3, "FILE_TYPE_RECOVERY" },
+        };
+
+        /// <summary>
+        /// Reads the 32-byte header of a BIN file (as frmFTPData.updateLocalManifest does) and
+        /// returns the part the file is made for; fileType is set to the file's type. Codes that
+        /// the tables lack come back as "UNKNOWN".
+        /// </summary>
+        private string BINFile_GetDevice(string file, ref string fileType)
+        {
+            byte[] b = System.IO.File.ReadAllBytes(file);
+            ushort us_hardwareType = 0, us_fileId = 0;
+            if (b.Length > 32)
+            {
+                us_hardwareType = (ushort)((b[29] << 8) + b[28]);
+                us_fileId = (ushort)((b[31] << 8) + b[30]);
+            }
+            string partNumber;
+            if (!file_type_names.TryGetValue(us_fileId, out fileType)) fileType = "UNKNOWN";
+            if (!hardware_type_names.TryGetValue(us_hardwareType, out partNumber)) partNumber = "UNKNOWN";
+            return partNumber;
+        }
+
+        private void set_status_all_MV5_buttons_checkboxes(bool b_checked, object sender)
+        {
+        }
+
+        private void set_status_all_C5_buttons_checkboxes(bool b_checked, object sender)
+        {
+        }
+        #endregion
+
+        #region Configuration event methods
+        private void btSr2_downloadC5Config_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_DownloadC5Config_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_UploadC5Config_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadC5Config_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_downloadConfig_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_uploadC5Config_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void bt_uploadConfig_Click(object sender, EventArgs e)
+        {
+        }
         #endregion
     }
 }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Schema;
-using norriTec.Configurator.Shared;
-using norriTec.Configurator.Centurion.TemplateXML;
 
 namespace norriTec.Configurator.Centurion.C3ToC4ConversionUtility
 {
