@@ -68,10 +68,84 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             toolTip.SetToolTip(bt_downloadC5wMV5, TransferUtilityMessages.ToolTipDownloadC5wMV5);
             toolTip.SetToolTip(btSr1_downloadC5wMV5, TransferUtilityMessages.ToolTipDownloadC5wMV5);
             toolTip.SetToolTip(button_update_recovery_file, TransferUtilityMessages.ToolTipDownloadC5_MV5Recovery);
+
+            // Both tabs with an MV-5e button carry the note on how that button sends its file.
+            labelMv5HelperSR05.Visible = true;
+            labelMv5Helper.Visible = true;
         }
 
         private void TransferUtilityForm_Load(object sender, EventArgs e)
         {
+            // Each bundled-file box names its file, or stays off when the file is not there.
+            foreach (Tuple<CheckBox, string> bundled in new Tuple<CheckBox, string>[] {
+                Tuple.Create(C4std_S19File, sz_C4std_file_name), Tuple.Create(cbC5eC5eFirmware, sz_C5e_file_name), Tuple.Create(cbC5eStandardFw, sz_C5sr1p0_file_name),
+                Tuple.Create(cbMV5std_binfile, sz_MV5sr0p5_file_name), Tuple.Create(cbMV5e_binfile, sz_MV5e_file_name), Tuple.Create(cbMV5std_inC5_binfile, sz_MV5sr0p5_file_name),
+                Tuple.Create(cbC5Std_binfile, sz_C5sr1p0_file_name), Tuple.Create(cbC5asC4_binfile, sz_C5e_file_name),
+                Tuple.Create(cbSr1MV5std_binfile, sz_MV5sr1p0_file_name), Tuple.Create(cbSr1MV5e_binfile, sz_MV5sr1p0_file_name), Tuple.Create(cbSr1MV5std_inC5_binfile, sz_MV5sr1p0_file_name),
+                Tuple.Create(cbSr1C5Std_binfile, sz_C5sr1p0_file_name), Tuple.Create(cbSr1C5asC4_binfile, sz_C5e_file_name), Tuple.Create(cbSr2C5Std_binfile, sz_C5sr1p0_file_name),
+                Tuple.Create(cbSr1MX3std_inC5_binfile, sz_MX3_file_name), Tuple.Create(cbSr1MX4std_inC5_binfile, sz_MX4_file_name), Tuple.Create(cbSr1MX5std_inC5_binfile, sz_MX5_file_name),
+                Tuple.Create(cbSr2MX3std_inC5_binfile, sz_MX3_file_name), Tuple.Create(cbSr2MX4std_inC5_binfile, sz_MX4_file_name), Tuple.Create(cbSr2MX5std_inC5_binfile, sz_MX5_file_name) })
+            {
+                bool b_present = System.IO.File.Exists(bundled.Item2);
+                bundled.Item1.Text = b_present ? bundled.Item2.Substring(bundled.Item2.LastIndexOf("\\") + 1) : sz_file_missing;
+                bundled.Item1.Enabled = b_present;
+            }
+
+            show_device_version_data();
+        }
+
+        /// <summary>
+        /// Shows what the attached device reports and keeps its versions in the static fields.
+        /// </summary>
+        private void show_device_version_data()
+        {
+            bool b_several = usbi.GetDevices().Length > 1;
+            lb_USB_warning_1.Visible = b_several;
+            lb_USB_warning_2.Visible = b_several;
+            try
+            {
+                System.Collections.Generic.Dictionary<string, string> device_info = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true).ReadDeviceInfo(usbi);
+                string sz_value;
+                lbUSBDeviceVersionData.Text = string.Join(", ", System.Linq.Enumerable.Select(device_info, kv => kv.Key + ": " + kv.Value));
+                labelConnectionIssue.Text = "None";
+                if (device_info.TryGetValue("firmware", out sz_value))
+                {
+                    int[] as32_version = parse_version(sz_value);
+                    c5_firmware_version_major = as32_version[0];
+                    c5_firmware_version_minor = as32_version[1];
+                    c5_firmware_version_build = as32_version[2];
+                }
+                if (device_info.TryGetValue("configuration", out sz_value))
+                {
+                    int[] as32_version = parse_version(sz_value);
+                    c5_cfg_version_major = as32_version[0];
+                    c5_cfg_version_minor = as32_version[1];
+                    sttbConfigVersion.Text = "Configuration " + sz_value;
+                    sttbConfigVersion.Visible = true;
+                }
+                if (device_info.TryGetValue("xml_version", out sz_value))
+                {
+                    int[] as32_version = parse_version(sz_value);
+                    xml_cfg_version_major = as32_version[0];
+                    xml_cfg_version_minor = as32_version[1];
+                }
+            }
+            catch (Exception ex)
+            {
+                lbUSBDeviceVersionData.Text = "Unknown";
+                labelConnectionIssue.Text = ex.Message;
+            }
+        }
+
+        private static int[] parse_version(string sz_version)
+        {
+            int[] as32_version = new int[3];
+            string[] asz_parts = sz_version.Split('.');
+            for (int i = 0; (i < asz_parts.Length) && (i < as32_version.Length); i++)
+            {
+                int.TryParse(asz_parts[i], out as32_version[i]);
+            }
+            return as32_version;
         }
 
         private void TransferUtilityForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -176,10 +250,10 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
                     // The folder of the chosen file is saved as the next starting folder.
-                    // LastIndexOf finds the final backslash, so "C:\fw\a.bin" stores "C:\fw". The
+                    // GetDirectoryName drops the file name, so "C:\fw\a.bin" stores "C:\fw". The
                     // setting is saved before the file is checked, so even a rejected file updates
                     // it.
-                    Properties.Settings.Default.updateMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.updateMV5Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -274,7 +348,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 openFileDialog.InitialDirectory = Properties.Settings.Default.storeMV5eInMV5Path;
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)  // if valid file
                 {
-                    Properties.Settings.Default.storeMV5eInMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.storeMV5eInMV5Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -441,7 +515,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    Properties.Settings.Default.updateC51Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.updateC51Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -525,7 +599,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    Properties.Settings.Default.updateC51asC5ePath = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.updateC51asC5ePath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -606,7 +680,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    Properties.Settings.Default.storeMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.storeMV5Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -703,7 +777,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    Properties.Settings.Default.storeMX4Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.storeMX4Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -781,7 +855,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    Properties.Settings.Default.storeMX5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.storeMX5Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -850,7 +924,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (openFileDialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    Properties.Settings.Default.updateMV5Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.updateMV5Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -938,7 +1012,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 {
                     // The MX3 picker remembers its own folder, separate from the C5 update
                     // folders.
-                    Properties.Settings.Default.storeMX3Path = openFileDialog.FileName.Remove(openFileDialog.FileName.LastIndexOf("\\"));
+                    Properties.Settings.Default.storeMX3Path = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
@@ -995,110 +1069,230 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         #region Firmware event methods
         private void C4std_S19File_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(C4std_S19File.Checked, sender);
+            if (C4std_S19File.Text != sz_file_missing)
+            {
+                C4std_S19File.Enabled = true;
+            }
+            bt_downloadC4stdFirmware.Enabled = true;
         }
 
         private void btDownloadC5eFirmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(cbC5eStandardFw.Checked, sz_C5sr1p0_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.bin", "C5 Controller Firmware (*.bin)|*.bin|All Files|*.*", "updateC51Path", "FILE_TYPE_APPLICATION", new string[] { C5_1_SERIES },
+                (api, file) => api.DownloadFirmwareToEZView(usbi, file));
         }
 
         private void btSr1_downloadMV5wMV5e_firmware_Click(object sender, EventArgs e)
         {
+            // As on the SR 0.5 tab, the file is first stored on the MV-5 as MV-5e firmware, then
+            // sent to update the display itself.
+            send_firmware_file(cbSr1MV5e_binfile.Checked, sz_MV5sr1p0_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateDisplay, "*.bin", "MV-5 Controller Firmware (*.bin)|*.bin|All Files|*.*", "storeMV5eInMV5Path", "FILE_TYPE_APPLICATION", new string[] { "PELLELIX_MV-5" },
+                (api, file) => { api.DownloadMV5eToMV5(usbi, file); api.DownloadFirmwareToEZView(usbi, file); });
         }
 
         private void btSr2_downloadC5stdFirmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(cbSr2C5Std_binfile.Checked, sz_C5sr1p0_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.bin", "C5 Controller Firmware (*.bin)|*.bin|All Files|*.*", "updateC51Path", "FILE_TYPE_APPLICATION", new string[] { C5_1_SERIES },
+                (api, file) => api.DownloadFirmwareToEZView(usbi, file));
         }
 
         private void bt_downloadC4_3_DspFirmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(false, null, TransferUtilityMessages.OpenFileDialogTitleUpdateDisplay, "*.srec", "C4-3 Display Firmware (*.srec;*.s19)|*.srec;*.s19|All Files|*.*", "updateC4DspPath", null, null,
+                (api, file) => api.DownloadFirmwareToC4_3Display(usbi, file));
         }
 
         private void bt_downloadC4stdFirmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(C4std_S19File.Checked, sz_C4std_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.s19", "C4 Controller Firmware (*.s19)|*.s19|All Files|*.*", "updateC4Path", null, null,
+                (api, file) => api.DownloadFirmwareToC4(usbi, file));
         }
 
         private void bt_downloadC5asC4Firmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(cbC5eC5eFirmware.Checked, sz_C5e_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.bin", "C5 Controller Firmware (*.bin)|*.bin|All Files|*.*", "updateC51asC5ePath", "FILE_TYPE_APPLICATION", new string[] { C5_1_SERIES },
+                (api, file) => api.DownloadFirmwareToEZView(usbi, file));
         }
 
         private void bt_downloadC5stdFirmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(cbC5Std_binfile.Checked, sz_C5sr1p0_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.bin", "C5 Controller Firmware (*.bin)|*.bin|All Files|*.*", "updateC51Path", "FILE_TYPE_APPLICATION", new string[] { C5_1_SERIES },
+                (api, file) => api.DownloadFirmwareToEZView(usbi, file));
         }
 
         private void bt_downloadC5wMV5_Click(object sender, EventArgs e)
         {
+            send_firmware_file(cbMV5std_inC5_binfile.Checked, sz_MV5sr0p5_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateDisplay, "*.bin", "MV-5 Controller Firmware (*.bin)|*.bin|All Files|*.*", "storeMV5Path", "FILE_TYPE_APPLICATION", new string[] { "PELLELIX_MV-5" },
+                (api, file) => api.DownloadC5wMV5(usbi, file));
         }
 
         private void bt_downloadMV3Firmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(false, null, TransferUtilityMessages.OpenFileDialogTitleUpdateDisplay, "*.bin", "MV-3 Display Firmware (*.bin)|*.bin|All Files|*.*", "updateMV3Path", null, null,
+                (api, file) => api.DownloadFirmwareToMV3(usbi, file));
         }
 
         private void bt_download_C5asC4_firmware_Click(object sender, EventArgs e)
         {
+            send_firmware_file(cbC5asC4_binfile.Checked, sz_C5e_file_name, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.bin", "C5 Controller Firmware (*.bin)|*.bin|All Files|*.*", "updateC51asC5ePath", "FILE_TYPE_APPLICATION", new string[] { C5_1_SERIES },
+                (api, file) => api.DownloadFirmwareToEZView(usbi, file));
         }
 
         private void buttonUpdateC5Bootloader_Click(object sender, EventArgs e)
         {
+            if (MessageBox.Show(this, TransferUtilityMessages.BootloaderUpdateWarning, TransferUtilityMessages.WARNING, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
+                return;
+            send_firmware_file(false, null, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.bin", "C5 Bootloader Firmware (*.bin)|*.bin|All Files|*.*", "updateBootloaderPath", "FILE_TYPE_BOOTLOADER", new string[] { C5_1_SERIES },
+                (api, file) => api.DownloadBootloaderFirmware(usbi, file));
         }
 
         private void button_update_recovery_file_Click(object sender, EventArgs e)
         {
+            if (MessageBox.Show(this, TransferUtilityMessages.RecoveryFirmwareUpdateWarning, TransferUtilityMessages.WARNING, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
+                return;
+            send_firmware_file(false, null, TransferUtilityMessages.OpenFileDialogTitleUpdateController, "*.bin", "Recovery Firmware (*.bin)|*.bin|All Files|*.*", "updateRecoveryPath", "FILE_TYPE_RECOVERY", new string[] { C5_1_SERIES, "PELLELIX_MV-5" },
+                (api, file) => api.DownloadRecoveryFirmware(usbi, file));
         }
 
         private void cbC5eC5eFirmware_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbC5eC5eFirmware.Checked, sender);
+            if (cbC5eC5eFirmware.Text != sz_file_missing)
+            {
+                cbC5eC5eFirmware.Enabled = true;
+            }
+            btUpdateC51asC5eFirmware.Enabled = true;
         }
 
         private void cbC5eStandardFw_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbC5eStandardFw.Checked, sender);
+            if (cbC5eStandardFw.Text != sz_file_missing)
+            {
+                cbC5eStandardFw.Enabled = true;
+            }
+            btDownloadC5eFirmware.Enabled = true;
         }
 
         private void cbSr1C5Std_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr1C5Std_binfile.Checked, sender);
+            if (cbSr1C5Std_binfile.Text != sz_file_missing)
+            {
+                cbSr1C5Std_binfile.Enabled = true;
+            }
+            btSr1_downloadC5stdFirmware.Enabled = true;
         }
 
         private void cbSr1C5asC4_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr1C5asC4_binfile.Checked, sender);
+            if (cbSr1C5asC4_binfile.Text != sz_file_missing)
+            {
+                cbSr1C5asC4_binfile.Enabled = true;
+            }
+            btSr1_download_C5asC4_firmware.Enabled = true;
         }
 
         private void cbSr1MV5e_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_MV5_buttons_checkboxes(cbSr1MV5e_binfile.Checked, sender);
+            if (cbSr1MV5e_binfile.Text != sz_file_missing)
+            {
+                cbSr1MV5e_binfile.Enabled = true;
+            }
+            btSr1_downloadMV5wMV5e_firmware.Enabled = true;
         }
 
         private void cbSr1MV5std_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_MV5_buttons_checkboxes(cbSr1MV5std_binfile.Checked, sender);
+            if (cbSr1MV5std_binfile.Text != sz_file_missing)
+            {
+                cbSr1MV5std_binfile.Enabled = true;
+            }
+            btSr1_downloadMV5stdFirmware.Enabled = true;
         }
 
         private void cbSr1MV5std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr1MV5std_inC5_binfile.Checked, sender);
+            if (cbSr1MV5std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbSr1MV5std_inC5_binfile.Enabled = true;
+            }
+            btSr1_downloadC5wMV5.Enabled = true;
         }
 
         private void cbSr1MX3std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr1MX3std_inC5_binfile.Checked, sender);
+            if (cbSr1MX3std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbSr1MX3std_inC5_binfile.Enabled = true;
+            }
+            btSr1_downloadC5wMX3.Enabled = true;
         }
 
         private void cbSr1MX4std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr1MX4std_inC5_binfile.Checked, sender);
+            if (cbSr1MX4std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbSr1MX4std_inC5_binfile.Enabled = true;
+            }
+            btSr1_downloadC5wMX4.Enabled = true;
         }
 
         private void cbSr1MX5std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr1MX5std_inC5_binfile.Checked, sender);
+            if (cbSr1MX5std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbSr1MX5std_inC5_binfile.Enabled = true;
+            }
+            btSr1_downloadC5wMX5.Enabled = true;
         }
 
         private void cbSr2C5Std_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr2C5Std_binfile.Checked, sender);
+            if (cbSr2C5Std_binfile.Text != sz_file_missing)
+            {
+                cbSr2C5Std_binfile.Enabled = true;
+            }
+            btSr2_downloadC5stdFirmware.Enabled = true;
         }
 
         private void cbSr2MX3std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr2MX3std_inC5_binfile.Checked, sender);
+            if (cbSr2MX3std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbSr2MX3std_inC5_binfile.Enabled = true;
+            }
+            btSr2_downloadC5wMX3.Enabled = true;
         }
 
         private void cbSr2MX4std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr2MX4std_inC5_binfile.Checked, sender);
+            if (cbSr2MX4std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbSr2MX4std_inC5_binfile.Enabled = true;
+            }
+            btSr2_downloadC5wMX4.Enabled = true;
         }
 
         private void cbSr2MX5std_inC5_binfile_CheckedChanged(object sender, EventArgs e)
         {
+            set_status_all_C5_buttons_checkboxes(cbSr2MX5std_inC5_binfile.Checked, sender);
+            if (cbSr2MX5std_inC5_binfile.Text != sz_file_missing)
+            {
+                cbSr2MX5std_inC5_binfile.Enabled = true;
+            }
+            btSr2_downloadC5wMX5.Enabled = true;
         }
 
         /// <summary>
@@ -1145,10 +1339,108 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
         private void set_status_all_MV5_buttons_checkboxes(bool b_checked, object sender)
         {
+            set_status_buttons_checkboxes(b_checked, sender, new Control[] {
+                cbMV5std_binfile, bt_downloadMV5stdFirmware, cbMV5e_binfile, bt_downloadMV5wMV5e_firmware,
+                cbSr1MV5std_binfile, btSr1_downloadMV5stdFirmware, cbSr1MV5e_binfile, btSr1_downloadMV5wMV5e_firmware });
         }
 
         private void set_status_all_C5_buttons_checkboxes(bool b_checked, object sender)
         {
+            set_status_buttons_checkboxes(b_checked, sender, new Control[] {
+                C4std_S19File, bt_downloadC4stdFirmware, cbC5eC5eFirmware, btUpdateC51asC5eFirmware, cbC5eStandardFw, btDownloadC5eFirmware,
+                cbC5Std_binfile, bt_downloadC5stdFirmware, cbC5asC4_binfile, bt_download_C5asC4_firmware, cbMV5std_inC5_binfile, bt_downloadC5wMV5,
+                cbSr1C5Std_binfile, btSr1_downloadC5stdFirmware, cbSr1C5asC4_binfile, btSr1_download_C5asC4_firmware, cbSr1MV5std_inC5_binfile, btSr1_downloadC5wMV5,
+                cbSr1MX3std_inC5_binfile, btSr1_downloadC5wMX3, cbSr1MX4std_inC5_binfile, btSr1_downloadC5wMX4, cbSr1MX5std_inC5_binfile, btSr1_downloadC5wMX5,
+                cbSr2C5Std_binfile, btSr2_downloadC5stdFirmware, cbSr2MX3std_inC5_binfile, btSr2_downloadC5wMX3, cbSr2MX4std_inC5_binfile, btSr2_downloadC5wMX4,
+                cbSr2MX5std_inC5_binfile, btSr2_downloadC5wMX5 });
+        }
+
+        /// <summary>
+        /// Ticking a bundled-file box leaves nothing else of its group usable on its tab (the
+        /// caller then enables its own box and button); clearing it makes the group usable again,
+        /// but for the boxes whose bundled file is missing.
+        /// </summary>
+        private void set_status_buttons_checkboxes(bool b_checked, object sender, Control[] group)
+        {
+            foreach (Control c in group)
+            {
+                if (tab_of(c) == tab_of((Control)sender))
+                {
+                    c.Enabled = !b_checked && !((c is CheckBox) && (c.Text == sz_file_missing));
+                }
+            }
+        }
+
+        private static TabPage tab_of(Control c)
+        {
+            while ((c != null) && !(c is TabPage)) c = c.Parent;
+            return (TabPage)c;
+        }
+
+        /// <summary>
+        /// The shape of every firmware handler: the bundled file when its box is ticked, else a
+        /// file picked in the dialog (its folder remembered in the setting named), a header check
+        /// when a file type is given, then the send.
+        /// </summary>
+        private void send_firmware_file(bool b_bundled, string sz_bundled_file, string sz_title, string sz_pattern, string sz_filter, string sz_path_setting,
+            string sz_file_type, string[] asz_part_numbers, Action<DalsaVik.ConfigEditorAPI, string> send)
+        {
+            string partNumber = string.Empty;
+            string fileType = string.Empty;
+            string sz_file = sz_bundled_file;
+            string file_dir = TempFileDirectory;
+
+            if (b_bundled == false)
+            {
+                openFileDialog.Title = sz_title;
+                openFileDialog.FileName = sz_pattern;
+                openFileDialog.Filter = sz_filter;
+                openFileDialog.Multiselect = false;
+                openFileDialog.InitialDirectory = (string)Properties.Settings.Default[sz_path_setting];
+                if (openFileDialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                Properties.Settings.Default[sz_path_setting] = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
+                Properties.Settings.Default.Save();
+                sz_file = openFileDialog.FileName;
+            }
+            else if (System.IO.File.Exists(sz_file))
+            {
+                file_dir = sz_file.Remove(sz_file.LastIndexOf("\\"));
+            }
+            else
+            {
+                MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                return;
+            }
+
+            try
+            {
+                if (sz_file_type != null)
+                {
+                    partNumber = BINFile_GetDevice(sz_file, ref fileType);
+                }
+                if ((sz_file_type == null) || ((fileType == sz_file_type) && (Array.IndexOf(asz_part_numbers, partNumber) >= 0)))
+                {
+                    DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                    send(PELLELIX_Config, sz_file);
+                }
+                else
+                {
+                    MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                        "BIN FILE SELECTED IS FOR HARDWARE: " + partNumber + Environment.NewLine + "FILE TYPE: " + fileType,
+                        "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+            finally
+            {
+                Program.CleanUpTempFiles();
+            }
         }
         #endregion
 

@@ -180,5 +180,65 @@ namespace norriTec.Configurator.Centurion.TransferUtility.Properties {
                 this["updateMV5Path"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string updateC4Path {
+            get {
+                return ((string)(this["updateC4Path"]));
+            }
+            set {
+                this["updateC4Path"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string updateC4DspPath {
+            get {
+                return ((string)(this["updateC4DspPath"]));
+            }
+            set {
+                this["updateC4DspPath"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string updateMV3Path {
+            get {
+                return ((string)(this["updateMV3Path"]));
+            }
+            set {
+                this["updateMV3Path"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string updateRecoveryPath {
+            get {
+                return ((string)(this["updateRecoveryPath"]));
+            }
+            set {
+                this["updateRecoveryPath"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string updateBootloaderPath {
+            get {
+                return ((string)(this["updateBootloaderPath"]));
+            }
+            set {
+                this["updateBootloaderPath"] = value;
+            }
+        }
     }
 }
