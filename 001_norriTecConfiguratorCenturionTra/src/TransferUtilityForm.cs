@@ -193,7 +193,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            MessageBox.Show(this, TransferUtilityMessages.AboutWindowTextFormat(Application.ProductVersion), aboutToolStripMenuItem.Text.Replace("&", ""), MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(this, TransferUtilityMessages.AboutWindowTextFormat(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version), aboutToolStripMenuItem.Text.Replace("&", ""), MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void pictureBoxLogo_Click(object sender, EventArgs e)
