@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using norriTec.Configurator.Centurion.C50p5ToC51p0ConversionUtility;
 
 namespace norriTec.Configurator.Centurion.TransferUtility
 {
@@ -1445,32 +1446,142 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         #endregion
 
         #region Configuration event methods
-        private void btSr2_downloadC5Config_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void bt_DownloadC5Config_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void bt_UploadC5Config_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void bt_downloadC5Config_Click(object sender, EventArgs e)
-        {
-        }
+        private static readonly string[] asz_c4_versions = { Program.XML_SCHEMA_VERSION_2, Program.XML_SCHEMA_VERSION_3 };
+        private static readonly string[] asz_c5_versions = { Program.XML_SCHEMA_VERSION_4, Program.XML_SCHEMA_VERSION_5 };
 
         private void bt_downloadConfig_Click(object sender, EventArgs e)
         {
-        }
-
-        private void bt_uploadC5Config_Click(object sender, EventArgs e)
-        {
+            download_configuration(TransferUtilityMessages.OpenFileDialogTitleDownloadConfig, asz_c4_versions, false, (api, file, xsd) => api.DownloadC4Configuration(usbi, file, xsd));
         }
 
         private void bt_uploadConfig_Click(object sender, EventArgs e)
         {
+            upload_configuration(sender, (api, file) => api.UploadC4Configuration(usbi, file));
+        }
+
+        private void bt_downloadC5Config_Click(object sender, EventArgs e)
+        {
+            // A C5e-1 emulates a C4-1: it takes C4 configurations, written as a C5 image.
+            download_configuration(TransferUtilityMessages.OpenFileDialogTitleDownloadConfig, asz_c4_versions, false, (api, file, xsd) => api.DownloadC5Configuration(usbi, file, xsd));
+        }
+
+        private void bt_uploadC5Config_Click(object sender, EventArgs e)
+        {
+            upload_configuration(sender, (api, file) => api.UploadC5Configuration(usbi, file));
+        }
+
+        private void bt_DownloadC5Config_Click(object sender, EventArgs e)
+        {
+            // Only the SR 1.0 tab's controllers take 5.0 configurations converted to their own version.
+            download_configuration(TransferUtilityMessages.OpenFileDialogTitleDownloadConfigC5, asz_c5_versions, sender == btSr1_downloadC5Config,
+                (api, file, xsd) => api.DownloadC5Configuration(usbi, file, xsd));
+        }
+
+        private void bt_UploadC5Config_Click(object sender, EventArgs e)
+        {
+            upload_configuration(sender, (api, file) => api.UploadC5Configuration(usbi, file));
+        }
+
+        private void btSr2_downloadC5Config_Click(object sender, EventArgs e)
+        {
+            download_configuration(TransferUtilityMessages.OpenFileDialogTitleDownloadConfigC5, asz_c5_versions, true, (api, file, xsd) => api.DownloadC5Configuration(usbi, file, xsd));
+        }
+
+        private void download_configuration(string sz_title, string[] asz_versions, bool b_convert_5p0, Action<DalsaVik.ConfigEditorAPI, string, string> send)
+        {
+            openFileDialog.Title = sz_title;
+            openFileDialog.FileName = "*.xml";
+            openFileDialog.Filter = "Configuration Files (*.xml)|*.xml|All Files|*.*";
+            openFileDialog.Multiselect = false;
+            openFileDialog.InitialDirectory = Properties.Settings.Default.downloadConfigPath;
+
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                Properties.Settings.Default.downloadConfigPath = System.IO.Path.GetDirectoryName(openFileDialog.FileName);
+                Properties.Settings.Default.Save();
+                try
+                {
+                    download_configuration_file(openFileDialog.FileName, asz_versions, b_convert_5p0, send);
+                }
+                catch (Exception ex)
+                {
+                    HandleException(ex);
+                }
+                finally
+                {
+                    Program.CleanUpTempFiles();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends the configuration file when its version fits the controller and it validates
+        /// against the schema of its version; a 5.0 (version 4) file is first converted to the
+        /// controller's configuration version where b_convert_5p0 says so.
+        /// </summary>
+        private void download_configuration_file(string sz_file, string[] asz_versions, bool b_convert_5p0, Action<DalsaVik.ConfigEditorAPI, string, string> send)
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(sz_file);
+            string sz_version = node_text(doc, "xml_version_number");
+            if (b_convert_5p0 && (sz_version == Program.XML_SCHEMA_VERSION_4))
+            {
+                string sz_error = string.Empty;
+                doc = C50p5ToC51p0Converter.ConvertC50p5Configuration(sz_file, ref sz_error, node_text(doc, "controller_name"),
+                    c5_cfg_version_major.ToString(), c5_cfg_version_minor.ToString());
+                if (!string.IsNullOrEmpty(sz_error)) throw new InvalidOperationException(sz_error);
+                sz_file = System.IO.Path.Combine(TempFileDirectory, "temp.xml");
+                doc.Save(sz_file);
+                sz_version = node_text(doc, "xml_version_number");
+            }
+
+            string sz_xsd = (Array.IndexOf(asz_versions, sz_version) >= 0) ? Program.GetConfigurationXMLSchema(sz_version, node_text(doc, "cfgVerMinor"), node_text(doc, "cfgVerMajor")) : null;
+            if (sz_xsd == null)
+            {
+                MessageBox.Show(this, TransferUtilityMessages.IncorrectXMLFileVersion, TransferUtilityMessages.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            string sz_validation_error = null;
+            doc.Schemas.Add(System.Xml.Schema.XmlSchema.Read(new System.IO.StringReader(sz_xsd), null));
+            doc.Validate((s, args) => { if (sz_validation_error == null) sz_validation_error = args.Message; });
+            if (sz_validation_error != null)
+            {
+                MessageBox.Show(this, TransferUtilityMessages.XMLFileValidationErrorMessage + Environment.NewLine + sz_validation_error, TransferUtilityMessages.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            send(new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true), sz_file, sz_xsd);
+        }
+
+        private static string node_text(System.Xml.XmlDocument doc, string sz_name)
+        {
+            System.Xml.XmlNode node = doc.SelectSingleNode("/configuration/system_versions/" + sz_name);
+            return (node == null) ? null : node.InnerText.Trim();
+        }
+
+        private void upload_configuration(object sender, Action<DalsaVik.ConfigEditorAPI, string> receive)
+        {
+            saveFileDialog.Title = ((Button)sender).Text;
+            saveFileDialog.FileName = TransferUtilityMessages.DefaultUploadedConfigurationNameFormat(DateTime.Now.ToString(TransferUtilityMessages.DefaultFileNameDateFormat)) + ".xml";
+            saveFileDialog.Filter = "Configuration Files (*.xml)|*.xml|All Files|*.*";
+            saveFileDialog.InitialDirectory = Properties.Settings.Default.uploadConfigPath;
+
+            if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                Properties.Settings.Default.uploadConfigPath = System.IO.Path.GetDirectoryName(saveFileDialog.FileName);
+                Properties.Settings.Default.Save();
+                try
+                {
+                    receive(new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true), saveFileDialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    HandleException(ex);
+                }
+                finally
+                {
+                    Program.CleanUpTempFiles();
+                }
+            }
         }
         #endregion
     }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Schema;
 using PowerVision.USBHid;
 
 namespace DalsaVik
@@ -24,6 +27,27 @@ namespace DalsaVik
         public const string sz_target_mv3 = "mv3.bin";
         public const string sz_target_recovery = "recovery.bin";
         public const string sz_target_bootloader = "bootloader.bin";
+
+        // The configuration regions of a C4-1 as the device hands them out (the names cfReadS19
+        // reads them under), its wireless module image, and the regions of the C5 family.
+        public const string sz_target_c4_static = "upload.s19";
+        public const string sz_target_c4_eeprom = "ee_upload.s19";
+        public const string sz_target_c4_hmi = "xmlhmi.s19";
+        public const string sz_target_c4_m2w = "tempM2W.s19";
+        public const string sz_target_c5_config = "config.bin";
+        public const string sz_target_c5_eeprom = "eeprom.bin";
+
+        // Base addresses of the S2 records that cfWriteS19.writeFile emits for each block.
+        private const int s32_address_ctl = 0x0FC000;
+        private const int s32_address_hmi = 0x084000;
+        private const int s32_address_m2w = 0x088000;
+
+        /// <summary>
+        /// Bytes of header that cfReadS19 adds to size_of_static: 45 for the layouts with HMI
+        /// (board revision 3 and the C5 family) and 10 for the others.
+        /// </summary>
+        private const int s32_header_size_hmi = 45;
+        private const int s32_header_size_no_hmi = 10;
 
         private cf_comm_data comm_data = new cf_comm_data();
 
@@ -68,6 +92,301 @@ namespace DalsaVik
             if (device_info.TryGetValue("hardware_rev", out sz_hardware_rev) && int.TryParse(sz_hardware_rev, out s32_hardware_rev))
                 frmGetConnection.s32_rev_a_b_hardware = s32_hardware_rev;
             return device_info;
+        }
+
+        /// <summary>
+        /// Writes the configuration file (already checked against sz_xsd by the caller) as an S19
+        /// image and hands it to the attached C4-1. The device keeps the static, EEPROM and HMI
+        /// regions apart, in the split that cfReadS19 reads them back with.
+        /// </summary>
+        public void DownloadC4Configuration(USBInterface usbi, string sz_xml_file, string sz_xsd)
+        {
+            string sz_device = get_attached_device(usbi);
+            ReadDeviceInfo(usbi);
+            cfXMLData Data = read_xml_file(sz_xml_file, sz_xsd);
+
+            // writeFile puts the wireless module's image back in place; a device without one gets
+            // an empty M2W block.
+            try
+            {
+                File.WriteAllBytes(cfReadS19.sz_application_directory + sz_target_c4_m2w, usbi.Read(sz_device, sz_target_c4_m2w));
+                new cfReadS19().read_s19_wireless();
+            }
+            catch (IOException)
+            {
+                File.WriteAllBytes(cfReadS19.sz_application_directory + "tempM2W.bin", new byte[0]);
+            }
+            new cfWriteS19().writeFile(cfReadS19.sz_application_directory + "temp.s19", Data);
+
+            // The reader takes its elements from the three regions in image order, CTL then HMI.
+            List<byte> ab_image = new List<byte>(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", s32_address_ctl, 0xFFFFFF));
+            ab_image.AddRange(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", s32_address_hmi, s32_address_m2w));
+            int[] as32_region_size = c4_region_sizes(Data);
+            int s32_start = 0;
+            string[] asz_targets = { sz_target_c4_static, sz_target_c4_eeprom, sz_target_c4_hmi };
+            for (int s32_region = 0; s32_region < asz_targets.Length; s32_region++)
+            {
+                int s32_length = (s32_region < 2) ? Math.Min(as32_region_size[s32_region], ab_image.Count - s32_start) : ab_image.Count - s32_start;
+                usbi.Write(sz_device, asz_targets[s32_region], s19_region(ab_image.GetRange(s32_start, s32_length).ToArray()));
+                s32_start += s32_length;
+            }
+            comm_data.save_comm_data("Sent configuration " + sz_xml_file + " (" + ab_image.Count + " bytes) to the C4-1");
+        }
+
+        /// <summary>
+        /// Reads the C4-1's configuration regions back and saves them as an XML file.
+        /// </summary>
+        public void UploadC4Configuration(USBInterface usbi, string sz_xml_file)
+        {
+            string sz_device = get_attached_device(usbi);
+            ReadDeviceInfo(usbi);
+            foreach (string sz_target in new string[] { sz_target_c4_static, sz_target_c4_eeprom, sz_target_c4_hmi })
+            {
+                File.WriteAllBytes(cfReadS19.sz_application_directory + sz_target, usbi.Read(sz_device, sz_target));
+            }
+            cfReadS19 reader = new cfReadS19();
+            cfXMLData Data = new cfXMLData();
+            if (!reader.get_dynamic_static_sizes(frmGetConnection.s32_rev_a_b_hardware) || (reader.read_s19_files(Data) != 0) || (Data.get_element_count() == 0))
+                throw new InvalidDataException("The configuration read from the device cannot be decoded.");
+            write_xml_file(Data, sz_xml_file);
+        }
+
+        /// <summary>
+        /// Writes the configuration file (already checked against sz_xsd by the caller) as a BIN
+        /// image and hands it to the attached C5 family controller: the whole image goes to its
+        /// configuration memory, and the dynamic part also to its EEPROM.
+        /// </summary>
+        public void DownloadC5Configuration(USBInterface usbi, string sz_xml_file, string sz_xsd)
+        {
+            string sz_device = get_attached_device(usbi);
+            cfXMLData Data = read_xml_file(sz_xml_file, sz_xsd);
+            string sz_image = cfReadS19.sz_application_directory + "temp.bin";
+            new cfWriteS19().write_bin_file(sz_image, Data);
+            byte[] ab_image = File.ReadAllBytes(sz_image);
+            File.Delete(sz_image);
+            int[] as32_region_size = c5_region_sizes(Data);
+            byte[] ab_eeprom = new byte[Math.Max(0, Math.Min(as32_region_size[1], ab_image.Length - as32_region_size[0]))];
+            Array.Copy(ab_image, Math.Min(as32_region_size[0], ab_image.Length), ab_eeprom, 0, ab_eeprom.Length);
+            usbi.Write(sz_device, sz_target_c5_config, ab_image);
+            usbi.Write(sz_device, sz_target_c5_eeprom, ab_eeprom);
+            comm_data.save_comm_data("Sent configuration " + sz_xml_file + " (" + ab_image.Length + " bytes) to the C5");
+        }
+
+        /// <summary>
+        /// Reads the C5 family controller's configuration back and saves it as an XML file.
+        /// </summary>
+        public void UploadC5Configuration(USBInterface usbi, string sz_xml_file)
+        {
+            string sz_device = get_attached_device(usbi);
+            foreach (string sz_target in new string[] { sz_target_c5_config, sz_target_c5_eeprom })
+            {
+                File.WriteAllBytes(cfReadS19.sz_application_directory + sz_target, usbi.Read(sz_device, sz_target));
+            }
+            cfReadS19 reader = new cfReadS19();
+            cfXMLData Data = new cfXMLData();
+            if (!reader.get_dynamic_static_sizes() || (reader.read_bin_files_with_hmi(Data, false, true) != 0) || (Data.get_element_count() == 0))
+                throw new InvalidDataException("The configuration read from the device cannot be decoded.");
+            write_xml_file(Data, sz_xml_file);
+        }
+
+        /// <summary>
+        /// The configuration file's elements in document order, as cfReadS19 makes them from an
+        /// image: a value for each leaf, with the type and byte width its schema gives it, and a
+        /// "Root Element" entry at each container's start and end.
+        /// </summary>
+        private cfXMLData read_xml_file(string sz_xml_file, string sz_xsd)
+        {
+            cfXMLData Data = new cfXMLData();
+            XmlReaderSettings settings = new XmlReaderSettings();
+            settings.Schemas.Add(XmlSchema.Read(new StringReader(sz_xsd), null));
+            settings.ValidationType = ValidationType.Schema;
+            using (XmlReader reader = XmlReader.Create(sz_xml_file, settings))
+            {
+                while (!reader.EOF)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        XmlSchemaType schemaType = reader.SchemaInfo.SchemaType;
+                        string szNodeName = reader.Name;
+                        if ((schemaType != null) && (schemaType.Datatype != null))
+                        {
+                            string szType = schemaType.Datatype.ValueType.ToString();
+                            string szData = reader.ReadElementString();
+                            // cfWriteS19 writes nothing for an empty value, which would shift
+                            // every later field; a single space is padded to the full width.
+                            if ((szType == "System.String") && (szData == "")) szData = " ";
+                            Data.set_all_elements(szNodeName, szData, szType, element_size(szType, schemaType));
+                        }
+                        else
+                        {
+                            Data.set_all_elements(szNodeName, "Root Element", null, 0);
+                            reader.ReadStartElement();
+                        }
+                    }
+                    else if (!reader.EOF)
+                    {
+                        Data.set_all_elements(reader.Name, "Root Element", null, 0);
+                        reader.ReadEndElement();
+                    }
+                }
+            }
+            return Data;
+        }
+
+        private static int element_size(string szType, XmlSchemaType schemaType)
+        {
+            if ((szType == "System.Byte") || (szType == "System.SByte")) return 1;
+            if ((szType == "System.UInt16") || (szType == "System.Int16")) return 2;
+            int s32_size = 0;
+            XmlSchemaSimpleTypeRestriction restriction = ((XmlSchemaSimpleType)schemaType).Content as XmlSchemaSimpleTypeRestriction;
+            foreach (XmlSchemaObject item in restriction.Facets)
+            {
+                if ((item is XmlSchemaLengthFacet) || (item is XmlSchemaMaxLengthFacet)) s32_size = Convert.ToInt32(((XmlSchemaFacet)item).Value);
+            }
+            return s32_size;
+        }
+
+        /// <summary>
+        /// Writes the elements back as an XML document: a "Root Element" entry opens its container
+        /// unless it closes the one open under the same name.
+        /// </summary>
+        private static void write_xml_file(cfXMLData Data, string sz_xml_file)
+        {
+            Stack<string> asz_open = new Stack<string>();
+            using (XmlWriter writer = XmlWriter.Create(sz_xml_file, new XmlWriterSettings { Indent = true }))
+            {
+                for (int s32_element = 0; s32_element < Data.get_element_count(); s32_element++)
+                {
+                    string sz_name = Data.get_element_name(s32_element);
+                    if (Data.get_element_type(s32_element) != null)
+                    {
+                        writer.WriteElementString(sz_name, Data.get_element_data(s32_element));
+                    }
+                    else if ((asz_open.Count > 0) && (asz_open.Peek() == sz_name))
+                    {
+                        writer.WriteEndElement();
+                        asz_open.Pop();
+                    }
+                    else
+                    {
+                        writer.WriteStartElement(sz_name);
+                        asz_open.Push(sz_name);
+                    }
+                }
+            }
+        }
+
+        private static int get_size_value(cfXMLData Data, string sz_name)
+        {
+            for (int s32_element = 0; s32_element < Data.get_element_count(); s32_element++)
+            {
+                if (Data.get_element_name(s32_element) == sz_name) return Convert.ToInt32(Data.get_element_data(s32_element));
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Bytes of the static and EEPROM regions of a C4-1 image, counted down the way
+        /// cfReadS19.read_s19_files_* count them (a region ends when what is left of it is smaller
+        /// than twice the field just read), so that each region holds what the reader takes from it.
+        /// </summary>
+        private static int[] c4_region_sizes(cfXMLData Data)
+        {
+            int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_rev_a_b_hardware == 3) ? s32_header_size_hmi : s32_header_size_no_hmi);
+            int s32_dynamic = get_size_value(Data, "size_of_dynamic");
+            int[] as32_region_size = new int[3];
+            int s32_region = 0;
+            for (int s32_element = 0; (s32_element < Data.get_element_count()) && (s32_region < 2); s32_element++)
+            {
+                if (Data.get_element_type(s32_element) == null) continue;
+                int s32_size = Data.get_element_size(s32_element);
+                as32_region_size[s32_region] += s32_size;
+                if (s32_region == 0)
+                {
+                    if (s32_static >= s32_size * 2) s32_static -= s32_size; else s32_region = 1;
+                }
+                else
+                {
+                    if (s32_dynamic >= s32_size * 2) s32_dynamic -= s32_size; else s32_region = 2;
+                }
+            }
+            return as32_region_size;
+        }
+
+        /// <summary>
+        /// Bytes of the static and dynamic regions of a C5 image, counted down the way
+        /// cfReadS19.read_bin_files_with_hmi counts them.
+        /// </summary>
+        private static int[] c5_region_sizes(cfXMLData Data)
+        {
+            int s32_static = get_size_value(Data, "size_of_static") + s32_header_size_hmi;
+            int s32_dynamic = get_size_value(Data, "size_of_dynamic");
+            int[] as32_region_size = new int[2];
+            int s32_region = 0;
+            for (int s32_element = 0; (s32_element < Data.get_element_count()) && (s32_region < 2); s32_element++)
+            {
+                if (Data.get_element_type(s32_element) == null) continue;
+                int s32_size = Data.get_element_size(s32_element);
+                as32_region_size[s32_region] += s32_size;
+                if (s32_region == 0)
+                {
+                    if (s32_static >= s32_size) s32_static -= s32_size;
+                    if ((s32_static == 0) || (s32_static < s32_size))
+                    {
+                        s32_region = 1;
+                        s32_size = 0;
+                    }
+                }
+                if (s32_region == 1)
+                {
+                    if (s32_dynamic >= s32_size) s32_dynamic -= s32_size;
+                    if ((s32_dynamic == 0) || (s32_dynamic < s32_size)) s32_region = 2;
+                }
+            }
+            return as32_region_size;
+        }
+
+        /// <summary>
+        /// The data bytes of the S2 records whose address lies in [s32_from, s32_to).
+        /// </summary>
+        private static List<byte> read_s2_records(string sz_file, int s32_from, int s32_to)
+        {
+            List<byte> ab_data = new List<byte>();
+            foreach (string sz_line in File.ReadAllLines(sz_file))
+            {
+                if (!sz_line.StartsWith("S2")) continue;
+                int s32_address = Convert.ToInt32(sz_line.Substring(4, 6), 16);
+                if ((s32_address < s32_from) || (s32_address >= s32_to)) continue;
+                for (int i = 10; i < sz_line.Length - 2; i += 2) ab_data.Add(Convert.ToByte(sz_line.Substring(i, 2), 16));
+            }
+            return ab_data;
+        }
+
+        /// <summary>
+        /// One region as the device hands it out: S2 records of 32 bytes, closed by one more
+        /// record of spaces, since the reader fetches a record ahead when a text field ends a
+        /// record exactly.
+        /// </summary>
+        private static byte[] s19_region(byte[] ab_data)
+        {
+            StringBuilder sb = new StringBuilder("S00600004844521B\r\n");
+            byte[] ab_padded = new byte[ab_data.Length + 32];
+            ab_data.CopyTo(ab_padded, 0);
+            for (int i = ab_data.Length; i < ab_padded.Length; i++) ab_padded[i] = 0x20;
+            for (int s32_offset = 0; s32_offset < ab_padded.Length; s32_offset += 32)
+            {
+                int s32_count = Math.Min(32, ab_padded.Length - s32_offset);
+                int s32_sum = s32_count + 4 + (s32_offset & 0xFF) + ((s32_offset >> 8) & 0xFF) + ((s32_offset >> 16) & 0xFF);
+                sb.Append("S2" + (s32_count + 4).ToString("X2") + s32_offset.ToString("X6"));
+                for (int i = 0; i < s32_count; i++)
+                {
+                    sb.Append(ab_padded[s32_offset + i].ToString("X2"));
+                    s32_sum += ab_padded[s32_offset + i];
+                }
+                sb.Append((0xFF - (s32_sum & 0xFF)).ToString("X2") + "\r\n");
+            }
+            sb.Append("S804000000FB\r\n");
+            return Encoding.ASCII.GetBytes(sb.ToString());
         }
 
         /// <summary>

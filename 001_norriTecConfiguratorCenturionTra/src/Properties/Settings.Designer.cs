@@ -240,5 +240,29 @@ namespace norriTec.Configurator.Centurion.TransferUtility.Properties {
                 this["updateBootloaderPath"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string downloadConfigPath {
+            get {
+                return ((string)(this["downloadConfigPath"]));
+            }
+            set {
+                this["downloadConfigPath"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string uploadConfigPath {
+            get {
+                return ((string)(this["uploadConfigPath"]));
+            }
+            set {
+                this["uploadConfigPath"] = value;
+            }
+        }
     }
 }

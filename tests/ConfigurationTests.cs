@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using DalsaVik;
+using PowerVision.USBHid;
+using Xunit;
+
+namespace Centurion.Tests
+{
+    /// <summary>
+    /// Configuration round trips through ConfigEditorAPI and the USB stand-in.
+    /// </summary>
+    public class ConfigurationTests
+    {
+        /// <summary>Every leaf's path and value, text trimmed, the device-computed checksum left out.</summary>
+        internal static string[] Leaves(string file)
+        {
+            var doc = new XmlDocument();
+            doc.Load(file);
+            return doc.SelectNodes("//*[not(*)]").Cast<XmlNode>()
+                .Where(n => n.Name != "checksum")
+                .Select(n => { string p = n.Name; for (XmlNode a = n.ParentNode; a is XmlElement; a = a.ParentNode) p = a.Name + "/" + p; return p + "=" + n.InnerText.Trim(); })
+                .ToArray();
+        }
+
+        /// <summary>The template with a few values set, saved as a configuration file.</summary>
+        internal static string Configuration(string template, params string[] path_values)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml(template);
+            for (int i = 0; i < path_values.Length; i += 2) doc.SelectSingleNode(path_values[i]).InnerText = path_values[i + 1];
+            string file = Path.Combine(Priv.TempDir(), "config.xml");
+            doc.Save(file);
+            return file;
+        }
+
+        [Fact]
+        public void C4_configuration_comes_back_from_the_C4_1_with_its_values()
+        {
+            string device = FirmwareTests.Attach(1);
+            File.WriteAllText(Path.Combine(device, USBInterface.DEVICE_INFO_FILE), "name=PELLELIX_C4-1\nhardware_rev=3\n");
+            string file = Configuration(DalsaVik.Properties.Resources._1039v2_xml,
+                "/configuration/system_versions/configuration_description", "PUMP STATION 7",
+                "/configuration/static_configuration/misc_bytes_data/rpm_source", "17",
+                "/configuration/dynamic_configuration/analog_inputs/analog_input3/translated_minimum", "-250",
+                "/configuration/hmi_config/analog_input_strings/analog_input_2", "OIL PRESSURE");
+            string back = Path.Combine(Priv.TempDir(), "back.xml");
+            var api = new ConfigEditorAPI(Priv.TempDir() + "/", true);
+            api.DownloadC4Configuration(new USBInterface(), file, DalsaVik.Properties.Resources._1039v2_xsd);
+            api.UploadC4Configuration(new USBInterface(), back);
+            Assert.Equal(Leaves(file), Leaves(back));
+        }
+    }
+}
