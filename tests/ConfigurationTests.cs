@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using System.Windows.Forms;
 using DalsaVik;
+using norriTec.Configurator.Centurion.TransferUtility;
 using PowerVision.USBHid;
 using Xunit;
 
@@ -50,6 +52,37 @@ namespace Centurion.Tests
             api.DownloadC4Configuration(new USBInterface(), file, DalsaVik.Properties.Resources._1039v2_xsd);
             api.UploadC4Configuration(new USBInterface(), back);
             Assert.Equal(Leaves(file), Leaves(back));
+        }
+
+        [Fact]
+        public void Download_refuses_a_file_of_another_version_or_one_that_breaks_its_schema()
+        {
+            string device = FirmwareTests.Attach(1);
+            string foreign = Configuration(DalsaVik.Properties.Resources._1039v2_xml, "/configuration/system_versions/xml_version_number", "4");
+            string broken = Configuration(DalsaVik.Properties.Resources._1039v2_xml, "/configuration/static_configuration/misc_bytes_data/rpm_source", "300");
+            using (var form = new TransferUtilityForm(0))
+            {
+                form.Show();
+                Action<ConfigEditorAPI, string, string> send = (api, file, xsd) => api.DownloadC4Configuration(new USBInterface(), file, xsd);
+                var dialogs = Priv.Dialogs(() => Priv.Call(form, "download_configuration_file", foreign, new[] { "2", "3" }, false, send));
+                dialogs.AddRange(Priv.Dialogs(() => Priv.Call(form, "download_configuration_file", broken, new[] { "2", "3" }, false, send)));
+                Assert.Equal(2, dialogs.Count);
+                Assert.Contains(TransferUtilityMessages.IncorrectXMLFileVersion, dialogs[0]);
+                Assert.Contains(TransferUtilityMessages.XMLFileValidationErrorMessage, dialogs[1]);
+                Assert.False(File.Exists(Path.Combine(device, "upload.s19")));
+            }
+        }
+
+        [Fact]
+        public void Upload_offers_the_default_name()
+        {
+            FirmwareTests.Attach(1);
+            using (var form = new TransferUtilityForm(0))
+            {
+                form.Show();
+                Priv.Dialogs(() => Priv.Call(form, "bt_uploadConfig_Click", Priv.Get<Button>(form, "bt_uploadC4Config"), EventArgs.Empty));
+                Assert.StartsWith(TransferUtilityMessages.DefaultUploadedConfigurationNameFormat(DateTime.Now.ToString("yyyyMMdd")), Priv.Get<SaveFileDialog>(form, "saveFileDialog").FileName);
+            }
         }
     }
 }

@@ -100,7 +100,7 @@ namespace Centurion.Tests
                 Priv.Set(form, "sz_C5sr1p0_file_name", dir + "\\C5.BIN");
                 Priv.Get<CheckBox>(form, "cbSr2C5Std_binfile").Checked = true;
                 var dialogs = Priv.Dialogs(() => Priv.Call(form, "btSr2_downloadC5stdFirmware_Click", form, EventArgs.Empty));
-                Assert.Contains(dialogs, d => d.StartsWith("File Compatibility Error"));
+                Assert.Contains(dialogs, d => d.StartsWith("File Compatibility Error") && d.Contains("MX4-R2"));
                 Assert.False(File.Exists(Path.Combine(device, "application.bin")));
             }
         }
