@@ -13,9 +13,19 @@ if [ -z "${USBHID_DEVICES:-}" ]; then
 fi
 echo "USB devices: $USBHID_DEVICES"
 
+# The file server (stubs/ftp/server.py) under the host names the program uses, until the program ends.
+for h in files.transfer.example files.config-updates.example; do
+  grep -q "[[:space:]]$h\$" /etc/hosts || echo "127.0.0.1 $h" >> /etc/hosts
+done
+/usr/bin/python3 "$root/stubs/ftp/server.py" 2>/dev/null &
+ftp_pid=$!
+trap 'kill $ftp_pid 2>/dev/null || true' EXIT
+for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/21) 2>/dev/null && break; sleep 0.2; done
+
 cd "$root/001_norriTecConfiguratorCenturionTra/bin/Debug/net48"
 export MONO_IOMAP=all
 if [ -z "${DISPLAY:-}" ]; then
-  exec xvfb-run -a mono TransferUtility.exe "$@"
+  xvfb-run -a mono TransferUtility.exe "$@"
+else
+  mono TransferUtility.exe "$@"
 fi
-exec mono TransferUtility.exe "$@"
