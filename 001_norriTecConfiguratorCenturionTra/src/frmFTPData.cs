@@ -217,7 +217,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
         private static bool IsUnderFolder(string baseDir, string candidate)
         {
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(candidate);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
@@ -244,7 +244,8 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 foreach (string s in default_files_to_load)
                 {
-                    string temp = s.Remove(0, sz_local_manifest_dir.Length);
+                    // with '\' between folders as in the server's manifest, whatever separator the system lists files with
+                    string temp = s.Remove(0, sz_local_manifest_dir.Length).Replace(Path.DirectorySeparatorChar, '\\');
                     if (!temp.Contains(".txt"))
                     {
                         b = File.ReadAllBytes(s);
