@@ -1,6 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+
+// The tests drive Windows Forms, which Mono (fontconfig under libgdiplus) cannot do from two
+// threads at once, so test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Centurion.Tests
 {
@@ -37,6 +44,30 @@ namespace Centurion.Tests
             string d = Path.Combine(Path.GetTempPath(), "centurion-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(d);
             return d;
+        }
+
+        /// <summary>
+        /// Runs an action that shows message boxes, answers each with Yes (which closes an OK box
+        /// too) and returns their captions in order.
+        /// </summary>
+        public static List<string> MessageBoxes(Action action)
+        {
+            var captions = new List<string>();
+            var answered = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name != "MessageBoxForm" || !answered.Add(f)) continue;
+                    captions.Add(f.Text);
+                    f.DialogResult = DialogResult.Yes;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return captions;
         }
     }
 }

@@ -67,6 +67,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            SoftwareVersionCheck.CheckLatestVersion(Application.ProductName);
             Application.Run(new TransferUtilityForm(recovery_mode));
         }
 

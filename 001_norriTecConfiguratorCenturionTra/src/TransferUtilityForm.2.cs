@@ -354,6 +354,99 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             sz_usb_file_save_location = sz_usb_file_save_location.Remove(sz_usb_file_save_location.IndexOf(" "));
         }
 
+        /// <summary>
+        /// The display files' versions are read from the server each time an M-VIEW Touch tab is brought up.
+        /// </summary>
+        private void tcFileTransfer_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tcFileTransfer.SelectedTab == tpMViewSR10)
+            {
+                check_hmi_file_versions();
+            }
+            else if (tcFileTransfer.SelectedTab == tpMViewSR20)
+            {
+                check_SR2_hmi_file_versions();
+                lbSR2HMIFileStatus.Text = hmi_file_status(cbSR2Mv7tcm4p5, cbSR2Mv10tcm4p5);
+            }
+        }
+
+        private static string hmi_file_status(params CheckBox[] hmi_files)
+        {
+            int found = 0;
+            foreach (CheckBox cb in hmi_files)
+            {
+                if (!cb.Text.Contains("File Missing")) found++;
+            }
+            return TransferUtilityMessages.HmiFileStatusFormat(found, hmi_files.Length);
+        }
+
+        /// <summary>
+        /// Reads the SR 1.0 display files' versions from the server's FilesRecord.txt as
+        /// check_SR2_hmi_file_versions does, for the part numbers hmiFile_CheckedChanged assigns.
+        /// </summary>
+        private void check_hmi_file_versions()
+        {
+            CheckBox[] hmi_files = { cbMv7t232, cbMv7t485, cbMv10t232, cbMv10t485, cbMv12t232, cbMv12t485, cbMv7c, cbMv10c, cbMv7c4p5, cbMv10c4p5, cbMv7tcm4p5, cbMv10tcm4p5 };
+            string[] part_numbers = { "50334958", "50334961", "50334959", "50334962", "50334960", "50334963", "50334737", "50334738", "50334747", "50334748", "50334757", "50334758" };
+            string[] names = { "MV-7T RS232", "MV-7T RS485", "MV-10T RS232", "MV-10T RS485", "MV-12T RS232", "MV-12T RS485", "MV-7TC 485/232", "MV-10TC 485/232", "MV-7TC 485/232", "MV-10TC 485/232", "MV-7TCM 485/232", "MV-10TCM 485/232" };
+            for (int i = 0; i < hmi_files.Length; i++)
+            {
+                hmi_files[i].Text = names[i] + " " + part_numbers[i] + " File Missing";
+            }
+            try
+            {
+                string localPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Zaldaren Configurations\\transferUtility\\files";
+                if (!Directory.Exists(localPath))
+                {
+                    Directory.CreateDirectory(localPath);
+                }
+                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://files.transfer.example/Agile files/FilesRecord.txt");
+                request.Credentials = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>");
+                request.Method = WebRequestMethods.Ftp.DownloadFile;
+                string localFilename = localPath + "\\FilesRecord.txt";
+                using (Stream ftpStream = request.GetResponse().GetResponseStream())
+                using (Stream fileStream = File.Create(localFilename))
+                {
+                    ftpStream.CopyTo(fileStream);
+                }
+                using (StreamReader listReader = new StreamReader(localFilename))
+                {
+                    while (!listReader.EndOfStream)
+                    {
+                        string line = listReader.ReadLine();
+                        for (int i = 0; i < hmi_files.Length; i++)
+                        {
+                            if (line.Contains(part_numbers[i]))
+                            {
+                                // the version is the fourth field
+                                hmi_files[i].Text = names[i] + " " + part_numbers[i] + " B: " + line.Split(';')[3];
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                if (ex.Message.Contains("files.transfer.example"))
+                {
+                    MessageBox.Show("Internet connection required to download files.", "Unable to connect to server");
+                }
+                else if (ex.Message.Contains("File Unavailable"))
+                {
+                    MessageBox.Show("The file server is down for maintenance, please try again later.", "Server busy.");
+                }
+                else if (ex.Message == "Unable to connect to the remote server")
+                {
+                    MessageBox.Show(ex.Message + ".\nMake sure your firewall is not blocking port 21.", "Possible Port issue.");
+                }
+                else
+                {
+                    MessageBox.Show(ex.Message, "Unknown error!");
+                }
+            }
+            lbHMIFileStatus.Text = hmi_file_status(hmi_files);
+        }
+
         private void check_SR2_hmi_file_versions()
         {
             cbSR2Mv7tcm4p5.Text = "MV-7TCM 485/232 50334760 File Missing";

@@ -718,6 +718,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             this.tcFileTransfer.SelectedIndex = 0;
             this.tcFileTransfer.Size = new System.Drawing.Size(955, 443);
             this.tcFileTransfer.TabIndex = 24;
+            this.tcFileTransfer.SelectedIndexChanged += new System.EventHandler(this.tcFileTransfer_SelectedIndexChanged);
             // 
             // tpLegacyAndC4
             // 

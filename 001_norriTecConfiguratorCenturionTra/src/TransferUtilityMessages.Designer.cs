@@ -208,6 +208,12 @@ namespace norriTec.Configurator.Centurion.TransferUtility {
                 return ResourceManager.GetString("ToolTipDownloadC5_MV5Recovery", _resourceCulture);
             }
         }
+
+        public static string HmiFileStatus {
+            get {
+                return ResourceManager.GetString("HmiFileStatus", _resourceCulture);
+            }
+        }
         
         /// <summary>
         ///   Provides a variant of the default lookup routine that will
@@ -217,6 +223,16 @@ namespace norriTec.Configurator.Centurion.TransferUtility {
         public static string AboutWindowTextFormat(object arg0) {
             return string.Format(
                 _resourceCulture, AboutWindowText, arg0);
+        }
+        
+        /// <summary>
+        ///   Provides a variant of the default lookup routine that will
+        ///   format using the parameters you pass in. Uses string.Format()
+        ///   in the insertion.
+        /// </summary>
+        public static string HmiFileStatusFormat(object arg0, object arg1) {
+            return string.Format(
+                _resourceCulture, HmiFileStatus, arg0, arg1);
         }
         
         /// <summary>

@@ -51,7 +51,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("ftp://files.config-updates.example/configTool/versions.xml")]
+        [global::System.Configuration.DefaultSettingValueAttribute("ftp://<ftp-user>:<ftp-password>@files.config-updates.example/configTool/versions.xml")]
         public string LatestVersionUrl {
             get {
                 return ((string)(this["LatestVersionUrl"]));
