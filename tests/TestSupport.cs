@@ -46,26 +46,36 @@ namespace Centurion.Tests
         }
 
         /// <summary>
-        /// Runs act, closing each modal window it opens (message boxes) and returning their texts.
+        /// Runs act, answering each modal window it opens (Yes for a message box, which closes an
+        /// OK box too; a file dialog is cancelled) and returning "caption: text" of each.
         /// </summary>
         public static List<string> Dialogs(Action act)
         {
             var texts = new List<string>();
-            var timer = new Timer { Interval = 100 };
+            var answered = new HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && answered.Add(f)).ToList())
                 {
                     // Mono's message box draws its text itself and keeps it in msgbox_text.
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    texts.Add(f.Text + ": " + (text != null ? (string)text.GetValue(f) : string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))));
-                    f.Close();
+                    texts.Add(f.Text + ": " + (text != null ? (string)text.GetValue(f) : ""));
+                    if (text != null) f.DialogResult = DialogResult.Yes; else f.Close();
                 }
             };
             timer.Start();
             try { act(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        /// <summary>
+        /// The captions of the message boxes that action shows.
+        /// </summary>
+        public static List<string> MessageBoxes(Action action)
+        {
+            return Dialogs(action).Select(d => d.Substring(0, d.IndexOf(": "))).ToList();
         }
     }
 }
