@@ -151,6 +151,8 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
         private void TransferUtilityForm_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // Under Mono a shown ToolStripTextBox keeps the process alive after the window closes.
+            sttbConfigVersion.Visible = false;
             Properties.Settings.Default.Save();
             Program.CleanUpTempFiles();
         }
