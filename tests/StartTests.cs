@@ -73,5 +73,25 @@ namespace Centurion.Tests
             form.Close();
             Assert.False(File.Exists(temp_file));
         }
+
+        [Fact]
+        public void Help_and_about_show_and_the_FTP_window_is_kept()
+        {
+            using (var form = new TransferUtilityForm(0))
+            {
+                form.Show();
+                Assert.Contains(Priv.Dialogs(() => Priv.Get<ToolStripMenuItem>(form, "aboutToolStripMenuItem").PerformClick()),
+                    d => d.Contains(TransferUtilityMessages.AboutWindowTextFormat(typeof(TransferUtilityForm).Assembly.GetName().Version)));
+                Assert.Contains(Priv.Dialogs(() => Priv.Get<ToolStripMenuItem>(form, "viewHelpToolStripMenuItem").PerformClick()), d => d.Contains("Upgrade C3 Config"));
+
+                Priv.Get<ToolStripMenuItem>(form, "checkForFileUpdatesToolStripMenuItem").PerformClick();
+                Form ftp = Priv.Get<Form>(form, "ftp_data_form");
+                ftp.Close();
+                Priv.Get<ToolStripMenuItem>(form, "checkForFileUpdatesToolStripMenuItem").PerformClick();
+                Assert.Same(ftp, Priv.Get<Form>(form, "ftp_data_form"));
+                Assert.True(ftp.Visible);
+                ftp.Hide();
+            }
+        }
     }
 }

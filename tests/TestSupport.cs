@@ -46,8 +46,8 @@ namespace Centurion.Tests
         }
 
         /// <summary>
-        /// Runs act, answering each modal window it opens (Yes for a message box, which closes an
-        /// OK box too; a file dialog is cancelled) and returning "caption: text" of each.
+        /// Runs act, answering each modal window it opens (Yes or OK for a message box; any other
+        /// window is closed) and returning "caption: text" of each.
         /// </summary>
         public static List<string> Dialogs(Action act)
         {
@@ -61,7 +61,8 @@ namespace Centurion.Tests
                     // Mono's message box draws its text itself and keeps it in msgbox_text.
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     texts.Add(f.Text + ": " + (text != null ? (string)text.GetValue(f) : ""));
-                    if (text != null) f.DialogResult = DialogResult.Yes; else f.Close();
+                    if (text == null) f.Close();
+                    else f.DialogResult = ((MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).ToString().StartsWith("Yes") ? DialogResult.Yes : DialogResult.OK;
                 }
             };
             timer.Start();

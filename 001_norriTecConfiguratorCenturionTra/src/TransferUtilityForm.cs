@@ -176,7 +176,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         private void toolStripMenuItemHelp_Click(object sender, EventArgs e)
         {
             // The help ships as a text file beside the program.
-            string sz_help_file = System.IO.Path.Combine(Application.StartupPath, "TransferUtilityHelp.txt");
+            string sz_help_file = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TransferUtilityHelp.txt");
             try
             {
                 MessageBox.Show(this, System.IO.File.ReadAllText(sz_help_file), viewHelpToolStripMenuItem.Text.Replace("&", ""), MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -217,10 +217,16 @@ namespace DalsaVik
                             if ((szType == "System.String") && (szData == "")) szData = " ";
                             Data.set_all_elements(szNodeName, szData, szType, element_size(szType, schemaType));
                         }
-                        else
+                        else if (schemaType != null)
                         {
                             Data.set_all_elements(szNodeName, "Root Element", null, 0);
                             reader.ReadStartElement();
+                        }
+                        else
+                        {
+                            // Content that the schema lets through untyped has no width in an
+                            // image, so it is not part of it.
+                            reader.Skip();
                         }
                     }
                     else if (!reader.EOF)
