@@ -84,5 +84,39 @@ namespace Centurion.Tests
                 Assert.StartsWith(TransferUtilityMessages.DefaultUploadedConfigurationNameFormat(DateTime.Now.ToString("yyyyMMdd")), Priv.Get<SaveFileDialog>(form, "saveFileDialog").FileName);
             }
         }
+
+        [Theory]
+        [InlineData("_1039v5p0", "/configuration/dynamic_configuration/ethernet/ip_port", "502")]
+        [InlineData("_1039v5", "/configuration/dynamic_configuration/ethernet/ip_port", "8080")]
+        [InlineData("_1039v2", "/configuration/hmi_config/analog_input_strings/analog_input_2", "OIL PRESSURE")]
+        public void Configuration_comes_back_from_the_C5_family_with_its_values(string layout, string path, string value)
+        {
+            FirmwareTests.Attach(1);
+            var resources = typeof(DalsaVik.Properties.Resources);
+            string file = Configuration((string)resources.GetProperty(layout + "_xml").GetValue(null),
+                "/configuration/system_versions/configuration_description", "PUMP STATION 7", path, value);
+            string back = Path.Combine(Priv.TempDir(), "back.xml");
+            var api = new ConfigEditorAPI(Priv.TempDir() + "/", true);
+            api.DownloadC5Configuration(new USBInterface(), file, (string)resources.GetProperty(layout + "_xsd").GetValue(null));
+            api.UploadC5Configuration(new USBInterface(), back);
+            Assert.Equal(Leaves(file), Leaves(back));
+        }
+
+        [Fact]
+        public void A_5p0_configuration_arrives_as_5p1_on_the_SR_1_0_tab()
+        {
+            FirmwareTests.Attach(1);
+            string file = Configuration(DalsaVik.Properties.Resources._1039v4_xml);
+            string back = Path.Combine(Priv.TempDir(), "back.xml");
+            using (var form = new TransferUtilityForm(0))
+            {
+                form.Show();
+                Action<ConfigEditorAPI, string, string> send = (api, f, xsd) => api.DownloadC5Configuration(new USBInterface(), f, xsd);
+                Assert.Empty(Priv.Dialogs(() => Priv.Call(form, "download_configuration_file", file, new[] { "4", "5" }, true, send)));
+            }
+            new ConfigEditorAPI(Priv.TempDir() + "/", true).UploadC5Configuration(new USBInterface(), back);
+            Assert.Contains("configuration/system_versions/xml_version_number=5", Leaves(back));
+            Assert.Contains("configuration/system_versions/cfgVerMinor=1", Leaves(back));
+        }
     }
 }

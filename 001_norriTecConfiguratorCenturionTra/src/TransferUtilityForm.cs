@@ -1544,6 +1544,8 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 return;
             }
             string sz_validation_error = null;
+            // A converted document still carries the converter's schema.
+            doc.Schemas = new System.Xml.Schema.XmlSchemaSet();
             doc.Schemas.Add(System.Xml.Schema.XmlSchema.Read(new System.IO.StringReader(sz_xsd), null));
             doc.Validate((s, args) => { if (sz_validation_error == null) sz_validation_error = args.Message; });
             if (sz_validation_error != null)

@@ -161,13 +161,25 @@ namespace DalsaVik
             string sz_device = get_attached_device(usbi);
             cfXMLData Data = read_xml_file(sz_xml_file, sz_xsd);
             string sz_image = cfReadS19.sz_application_directory + "temp.bin";
+            File.Delete(cfReadS19.sz_bin_directory + cfReadS19.temp_config_bin);
             new cfWriteS19().write_bin_file(sz_image, Data);
             byte[] ab_image = File.ReadAllBytes(sz_image);
-            File.Delete(sz_image);
             int[] as32_region_size = c5_region_sizes(Data);
-            byte[] ab_eeprom = new byte[Math.Max(0, Math.Min(as32_region_size[1], ab_image.Length - as32_region_size[0]))];
-            Array.Copy(ab_image, Math.Min(as32_region_size[0], ab_image.Length), ab_eeprom, 0, ab_eeprom.Length);
-            usbi.Write(sz_device, sz_target_c5_config, ab_image);
+            int s32_static = Math.Min(as32_region_size[0], ab_image.Length);
+            int s32_ctl = Math.Min(s32_static + as32_region_size[1], ab_image.Length);
+            byte[] ab_eeprom = new byte[s32_ctl - s32_static];
+            Array.Copy(ab_image, s32_static, ab_eeprom, 0, ab_eeprom.Length);
+
+            // The device keeps what follows the dynamic part at the offset that its header gives,
+            // read the way cfReadS19 reads it (a C4 layout has no size_of_ctl, so there that
+            // offset comes from the text in its place).
+            File.Move(sz_image, cfReadS19.sz_bin_directory + cfReadS19.temp_config_bin);
+            new cfReadS19().get_dynamic_static_sizes();
+            int s32_hmi_offset = Math.Max(cfReadS19.s16_size_ctrl, s32_ctl);
+            byte[] ab_config = new byte[s32_hmi_offset + ab_image.Length - s32_ctl];
+            Array.Copy(ab_image, ab_config, s32_ctl);
+            Array.Copy(ab_image, s32_ctl, ab_config, s32_hmi_offset, ab_image.Length - s32_ctl);
+            usbi.Write(sz_device, sz_target_c5_config, ab_config);
             usbi.Write(sz_device, sz_target_c5_eeprom, ab_eeprom);
             comm_data.save_comm_data("Sent configuration " + sz_xml_file + " (" + ab_image.Length + " bytes) to the C5");
         }

@@ -68,6 +68,15 @@ namespace norriTec.Configurator.Centurion.C50p5ToC51p0ConversionUtility
             sysVersions = document.SelectSingleNode(@"/configuration/system_versions/xml_version_number");
             sysVersions.InnerText = "5";
 
+            // set configuration version; a document without one gets it where the defaults go
+            foreach (var version in new[] { new[] { "cfgVerMajor", sz_majorVersion, "date_second" }, new[] { "cfgVerMinor", sz_minorVersion, "cfgVerMajor" } })
+            {
+                var versionNode = document.SelectSingleNode(@"/configuration/system_versions/" + version[0]);
+                if (versionNode != null) versionNode.InnerText = version[1];
+                else InsertElementAfter(document, document.SelectSingleNode(@"/configuration/system_versions"),
+                    @"/configuration/system_versions/" + version[2], version[0], version[1]);
+            }
+
             // fix analog inputs in use if 50p5
             var staticConfig = document.SelectSingleNode(@"/configuration/static_configuration/analog_inputs_in_use");
             // Finding reserved_1 marks a 5.0.5 file. Both reserved_1 and reserved_2 must then
