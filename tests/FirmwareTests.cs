@@ -122,5 +122,21 @@ namespace Centurion.Tests
                 Assert.True(Priv.Get<Label>(form, "lb_USB_warning_2").Visible);
             }
         }
+
+        [Fact]
+        public void Stored_firmware_button_reports_a_missing_device()
+        {
+            Attach(0);
+            string dir = Priv.TempDir();
+            File.WriteAllBytes(Path.Combine(dir, "MX5.BIN"), Bin(29, 1));
+            using (var form = new TransferUtilityForm(0))
+            {
+                form.Show();
+                Priv.Set(form, "sz_MX5_file_name", dir + "\\MX5.BIN");
+                Priv.Get<CheckBox>(form, "cbSr1MX5std_inC5_binfile").Checked = true;
+                var dialogs = Priv.Dialogs(() => Priv.Call(form, "btSr1_downloadC5wMX5_Click", Priv.Get<Button>(form, "btSr1_downloadC5wMX5"), EventArgs.Empty));
+                Assert.Contains(dialogs, d => d.Contains("No Centurion device"));
+            }
+        }
     }
 }

@@ -784,22 +784,32 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
-                    // The header is read outside any try block, so an exception from reading or
-                    // sending is not passed to HandleException here, and temp files are not
-                    // cleared by this handler.
-                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
-                    // An MX4 image must report part MX4-R2 and be an application file.
-                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX4-R2"))
+                    // An exception from reading or sending goes to HandleException, and the temp
+                    // files are cleared in every case.
+                    try
                     {
-                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
-                        PELLELIX_Config.DownloadC5wMX4(usbi, sz_file);
-                    }
-                    else
-                    {
-                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
-                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
-                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                        // An MX4 image must report part MX4-R2 and be an application file.
+                        if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX4-R2"))
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadC5wMX4(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
                     }
                 }
             }
@@ -814,18 +824,29 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (System.IO.File.Exists(sz_file))
                 {
-                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
-                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX4-R2"))
+                    try
                     {
-                        // The bundled MX4 file's folder is passed here as it is.
-                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir, true);
-                        PELLELIX_Config.DownloadC5wMX4(usbi, sz_file);
+                        PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                        if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX4-R2"))
+                        {
+                            // The bundled MX4 file's folder is passed here as it is.
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir, true);
+                            PELLELIX_Config.DownloadC5wMX4(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
-                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
-                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
                     }
                 }
                 else
@@ -862,19 +883,30 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
-                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
-                    // An MX5 image must report part MX5-R2 and be an application file.
-                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX5-R2"))
+                    try
                     {
-                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
-                        PELLELIX_Config.DownloadC5wMX5(usbi, sz_file);
-                    }
-                    else
-                    {
-                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
-                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
-                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                        // An MX5 image must report part MX5-R2 and be an application file.
+                        if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX5-R2"))
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadC5wMX5(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
                     }
                 }
             }
@@ -887,19 +919,30 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (System.IO.File.Exists(sz_file))
                 {
-                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
-                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX5-R2"))
+                    try
                     {
-                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
-                        // This stores MX5 firmware in the C5 from the bundled file's folder, after
-                        // the header check passes.
-                        PELLELIX_Config.DownloadC5wMX5(usbi, sz_file);
+                        PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                        if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX5-R2"))
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                            // This stores MX5 firmware in the C5 from the bundled file's folder, after
+                            // the header check passes.
+                            PELLELIX_Config.DownloadC5wMX5(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
-                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
-                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
                     }
                 }
                 else
@@ -1019,20 +1062,31 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                     Properties.Settings.Default.Save();
 
                     sz_file = openFileDialog.FileName;
-                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
-                    // An MX3 file is accepted when its header reports the C5 series part number,
-                    // not an MX3 one.
-                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == C5_1_SERIES))
+                    try
                     {
-                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
-                        PELLELIX_Config.DownloadC5wMX3(usbi, sz_file);
-                    }
-                    else
-                    {
-                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
-                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
-                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                        // An MX3 file is accepted when its header reports the C5 series part number,
+                        // not an MX3 one.
+                        if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == C5_1_SERIES))
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(TempFileDirectory + "\\", true);
+                            PELLELIX_Config.DownloadC5wMX3(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                                "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                                "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
                     }
                 }
             }
@@ -1045,19 +1099,30 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                 if (System.IO.File.Exists(sz_file))
                 {
-                    PartNumber = BINFile_GetDevice(sz_file, ref FileType);
-                    // The bundled MX3 file goes through the same C5-series header check as a
-                    // picked one.
-                    if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == C5_1_SERIES))
+                    try
                     {
-                        DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
-                        PELLELIX_Config.DownloadC5wMX3(usbi, sz_file);
+                        PartNumber = BINFile_GetDevice(sz_file, ref FileType);
+                        // The bundled MX3 file goes through the same C5-series header check as a
+                        // picked one.
+                        if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == C5_1_SERIES))
+                        {
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
+                            PELLELIX_Config.DownloadC5wMX3(usbi, sz_file);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
+                            "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
+                            "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
                     }
-                    else
+                    catch (Exception ex)
                     {
-                        MessageBox.Show("Please verify the file to download!" + Environment.NewLine +
-                        "BIN FILE SELECTED IS FOR HARDWARE: " + PartNumber + Environment.NewLine + "FILE TYPE: " + FileType,
-                        "File Compatibility Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        HandleException(ex);
+                    }
+                    finally
+                    {
+                        Program.CleanUpTempFiles();
                     }
                 }
                 else
