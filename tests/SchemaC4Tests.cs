@@ -38,6 +38,15 @@ namespace Centurion.Tests
             Assert.Equal("", errorMsg);
             Assert.Equal("80", c5.SelectSingleNode("/configuration/static_configuration/misc_bytes_data/misc_flags_2").InnerText);
             Assert.NotNull(c5.SelectSingleNode("/configuration/hmi_config/event_messages/fault500/message_5"));
+
+            // The program picks the C5 schema by the converted document's versions.
+            string xsd = norriTec.Configurator.Centurion.TransferUtility.Program.GetConfigurationXMLSchema(
+                c5.SelectSingleNode("/configuration/system_versions/xml_version_number").InnerText, null, null);
+            var errors = new List<string>();
+            c5.Schemas = new XmlSchemaSet();
+            c5.Schemas.Add(XmlSchema.Read(new StringReader(xsd), null));
+            c5.Validate((s, e) => errors.Add(e.Message));
+            Assert.Empty(errors);
         }
     }
 }
