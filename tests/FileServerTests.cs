@@ -49,12 +49,15 @@ namespace Centurion.Tests
                 var shown = Priv.MessageBoxes(() =>
                 {
                     tabs.SelectedTab = Priv.Get<TabPage>(form, "tpMViewSR10");
-                    Priv.Get<CheckBox>(form, "cbMv7c").Checked = true;
+                    Priv.Get<CheckBox>(form, "cbMv10t232").Checked = true;
+                    // bringing the other tab up and back leaves the ticked file chosen
+                    tabs.SelectedTab = Priv.Get<TabPage>(form, "tpMViewSR20");
+                    tabs.SelectedTab = Priv.Get<TabPage>(form, "tpMViewSR10");
                     Priv.Set(form, "sz_usb_file_save_location", drive);
                     Priv.Call(form, "btCopyToUSBThumbDrive_Click", null, EventArgs.Empty);
                 });
                 Assert.Equal(new[] { "Update Compete" }, shown);
-                Assert.Equal("M-VIEW Touch image 50334737\n", File.ReadAllText(Path.Combine(drive, "image.mvi")));
+                Assert.Equal("M-VIEW Touch image 50334959\n", File.ReadAllText(Path.Combine(drive, "image.mvi")));
 
                 shown = Priv.MessageBoxes(() =>
                 {

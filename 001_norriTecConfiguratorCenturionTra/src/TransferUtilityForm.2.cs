@@ -356,6 +356,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
         /// <summary>
         /// The display files' versions are read from the server each time an M-VIEW Touch tab is brought up.
+        /// Only the tick handlers choose the file to copy, so the folder the SR 2.0 read leaves is put back.
         /// </summary>
         private void tcFileTransfer_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -365,7 +366,9 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             }
             else if (tcFileTransfer.SelectedTab == tpMViewSR20)
             {
+                string sz_ticked_file_dir = sz_ftp_file_dir;
                 check_SR2_hmi_file_versions();
+                sz_ftp_file_dir = sz_ticked_file_dir;
                 lbSR2HMIFileStatus.Text = hmi_file_status(cbSR2Mv7tcm4p5, cbSR2Mv10tcm4p5);
             }
         }
