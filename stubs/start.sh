@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the stand-ins (the USB devices, the file server), then the program under Mono.
+# Starts the stand-ins (the USB devices, the file server, shell32), then the program under Mono.
 # Usage: bash stubs/start.sh [-recovery]
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
@@ -21,6 +21,10 @@ done
 ftp_pid=$!
 trap 'kill $ftp_pid 2>/dev/null || true' EXIT
 for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/21) 2>/dev/null && break; sleep 0.2; done
+
+# shell32's Downloads folder (stubs/shell32), found by Mono on LD_LIBRARY_PATH
+gcc -shared -fPIC -o "$root/stubs/shell32/libshell32.so" "$root/stubs/shell32/shell32.c"
+export LD_LIBRARY_PATH="$root/stubs/shell32${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 
 cd "$root/001_norriTecConfiguratorCenturionTra/bin/Debug/net48"
 export MONO_IOMAP=all

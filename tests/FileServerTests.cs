@@ -96,6 +96,21 @@ namespace Centurion.Tests
         }
 
         [Fact]
+        public void Download_file_saves_the_servers_installer_in_the_downloads_folder()
+        {
+            // stubs/shell32 gives $HOME/Downloads as the Downloads folder
+            string downloads = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Downloads");
+            string installer = Path.Combine(downloads, "CenturionFileTransfer-1.0.0.0.msi");
+            if (File.Exists(installer)) File.Delete(installer);
+            using (var ftp = new frmFTPData())
+            {
+                Assert.Empty(Priv.MessageBoxes(() => ftp.Show()));
+                Assert.Equal(new[] { "Download Compete: " + downloads + "\\CenturionFileTransfer-1.0.0.0.msi" }, Priv.Dialogs(() => Priv.Get<Button>(ftp, "btDownloadFile").PerformClick()));
+            }
+            Assert.Equal("Centurion File Transfer installer 1.0.0.0\n", File.ReadAllText(installer));
+        }
+
+        [Fact]
         public void Version_check_shows_its_message_for_a_newer_version_only()
         {
             Version current = typeof(SoftwareVersionCheck).Assembly.GetName().Version;
