@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
 using DalsaVik;
+using norriTec.Configurator.Centurion.C4ToC5ConversionUtility;
 using norriTec.Configurator.Centurion.TransferUtility;
 using PowerVision.USBHid;
 using Xunit;
@@ -93,8 +94,9 @@ namespace Centurion.Tests
         {
             FirmwareTests.Attach(1);
             var resources = typeof(DalsaVik.Properties.Resources);
+            // a text that fills its field comes back whole
             string file = Configuration((string)resources.GetProperty(layout + "_xml").GetValue(null),
-                "/configuration/system_versions/configuration_description", "PUMP STATION 7", path, value);
+                "/configuration/system_versions/configuration_description", "PUMP STATION 7-A", path, value);
             string back = Path.Combine(Priv.TempDir(), "back.xml");
             var api = new ConfigEditorAPI(Priv.TempDir() + "/", true);
             api.DownloadC5Configuration(new USBInterface(), file, (string)resources.GetProperty(layout + "_xsd").GetValue(null));
@@ -102,11 +104,9 @@ namespace Centurion.Tests
             Assert.Equal(Leaves(file), Leaves(back));
         }
 
-        [Fact]
-        public void A_5p0_configuration_arrives_as_5p1_on_the_SR_1_0_tab()
+        /// <summary>Downloads the file on the SR 1.0 tab, as the program does, and uploads it again.</summary>
+        private static string Sr1RoundTrip(string file)
         {
-            FirmwareTests.Attach(1);
-            string file = Configuration(DalsaVik.Properties.Resources._1039v4_xml);
             string back = Path.Combine(Priv.TempDir(), "back.xml");
             using (var form = new TransferUtilityForm(0))
             {
@@ -115,8 +115,42 @@ namespace Centurion.Tests
                 Assert.Empty(Priv.Dialogs(() => Priv.Call(form, "download_configuration_file", file, new[] { "4", "5" }, true, send)));
             }
             new ConfigEditorAPI(Priv.TempDir() + "/", true).UploadC5Configuration(new USBInterface(), back);
-            Assert.Contains("configuration/system_versions/xml_version_number=5", Leaves(back));
-            Assert.Contains("configuration/system_versions/cfgVerMinor=1", Leaves(back));
+            return back;
+        }
+
+        [Fact]
+        public void A_C5_upload_goes_down_again_with_its_values()
+        {
+            FirmwareTests.Attach(1);
+            string file = Configuration(DalsaVik.Properties.Resources._1039v5_xml,
+                "/configuration/system_versions/configurator_version", "4.1.7", "/configuration/dynamic_configuration/ethernet/ip_port", "8080");
+            string uploaded = Sr1RoundTrip(file);
+            Assert.Contains("<hmi_config />", File.ReadAllText(uploaded));
+            Assert.Equal(Leaves(file), Leaves(Sr1RoundTrip(uploaded)));
+        }
+
+        [Fact]
+        public void An_upgraded_C4_file_goes_down_in_the_C5_layout_and_comes_back_whole()
+        {
+            string device = FirmwareTests.Attach(1);
+            string errorMsg = string.Empty;
+            string file = Path.Combine(Priv.TempDir(), "c5.xml");
+            C4ToC5Converter.ConvertC4Configuration(Configuration(DalsaVik.Properties.Resources._1039v2_xml,
+                "/configuration/system_versions/configurator_version", "4.1.7"), ref errorMsg).Save(file);
+            string[] back = Leaves(Sr1RoundTrip(file));
+            Assert.Equal(68, new FileInfo(Path.Combine(device, "eeprom.bin")).Length);
+            Assert.Contains("configuration/system_versions/configurator_version=4.1.7", back);
+            Assert.Contains("configuration/system_versions/size_of_ctl=137", back);
+        }
+
+        [Fact]
+        public void A_5p0_configuration_arrives_as_5p1_on_the_SR_1_0_tab()
+        {
+            string device = FirmwareTests.Attach(1);
+            string[] back = Leaves(Sr1RoundTrip(Configuration(DalsaVik.Properties.Resources._1039v4_xml)));
+            Assert.Contains("configuration/system_versions/xml_version_number=5", back);
+            Assert.Contains("configuration/system_versions/cfgVerMinor=1", back);
+            Assert.Equal(68, new FileInfo(Path.Combine(device, "eeprom.bin")).Length);
         }
     }
 }

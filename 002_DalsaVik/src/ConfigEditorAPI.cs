@@ -159,7 +159,7 @@ namespace DalsaVik
         public void DownloadC5Configuration(USBInterface usbi, string sz_xml_file, string sz_xsd)
         {
             string sz_device = get_attached_device(usbi);
-            cfXMLData Data = read_xml_file(sz_xml_file, sz_xsd);
+            cfXMLData Data = read_c5_layout(sz_xml_file, sz_xsd);
             string sz_image = cfReadS19.sz_application_directory + "temp.bin";
             File.Delete(cfReadS19.sz_bin_directory + cfReadS19.temp_config_bin);
             new cfWriteS19().write_bin_file(sz_image, Data);
@@ -231,8 +231,12 @@ namespace DalsaVik
                         }
                         else if (schemaType != null)
                         {
+                            // A container written as <x /> has no end element to close it, but
+                            // gives the same entries as <x></x>.
+                            bool b_empty = reader.IsEmptyElement;
                             Data.set_all_elements(szNodeName, "Root Element", null, 0);
                             reader.ReadStartElement();
+                            if (b_empty) Data.set_all_elements(szNodeName, "Root Element", null, 0);
                         }
                         else
                         {
@@ -249,6 +253,73 @@ namespace DalsaVik
                 }
             }
             return Data;
+        }
+
+        /// <summary>
+        /// The configuration file's elements as the C5 layout of sz_xsd holds them. The device's
+        /// image is read back with the layout's template, so it is written from that template:
+        /// every field of it, with the file's value where the file has one (an upgraded C4 file
+        /// has no cfgVerMajor, cfgVerMinor or size_of_ctl), and the region sizes of the layout,
+        /// since the file's may be those of the version it came from. A C4 layout (the C5e) is
+        /// written from the file as it is.
+        /// </summary>
+        private cfXMLData read_c5_layout(string sz_xml_file, string sz_xsd)
+        {
+            cfXMLData Data = read_xml_file(sz_xml_file, sz_xsd);
+            string sz_template = null;
+            if (sz_xsd == Properties.Resources._1039v4_xsd) sz_template = Properties.Resources._1039v4_xml;
+            else if (sz_xsd == Properties.Resources._1039v5p0_xsd) sz_template = Properties.Resources._1039v5p0_xml;
+            else if (sz_xsd == Properties.Resources._1039v5_xsd) sz_template = Properties.Resources._1039v5_xml;
+            if (sz_template == null) return Data;
+
+            Dictionary<string, string> file_values = new Dictionary<string, string>();
+            string[] asz_file_paths = element_paths(Data);
+            for (int s32_element = 0; s32_element < asz_file_paths.Length; s32_element++)
+            {
+                if (asz_file_paths[s32_element] != null) file_values[asz_file_paths[s32_element]] = Data.get_element_data(s32_element);
+            }
+            string sz_layout_file = cfReadS19.sz_application_directory + "layout.xml";
+            File.WriteAllText(sz_layout_file, sz_template);
+            cfXMLData Layout = read_xml_file(sz_layout_file, sz_xsd);
+            string[] asz_layout_paths = element_paths(Layout);
+            for (int s32_element = 0; s32_element < asz_layout_paths.Length; s32_element++)
+            {
+                string sz_value;
+                if ((asz_layout_paths[s32_element] != null) && !Layout.get_element_name(s32_element).StartsWith("size_of_")
+                    && file_values.TryGetValue(asz_layout_paths[s32_element], out sz_value))
+                    Layout.set_element_data(s32_element, sz_value);
+            }
+            return Layout;
+        }
+
+        /// <summary>
+        /// The path of each value element from the document's root, null for the "Root Element"
+        /// entries, which open and close containers as in write_xml_file.
+        /// </summary>
+        private static string[] element_paths(cfXMLData Data)
+        {
+            string[] asz_paths = new string[Data.get_element_count()];
+            Stack<string> asz_open = new Stack<string>();
+            string sz_path = "";
+            for (int s32_element = 0; s32_element < asz_paths.Length; s32_element++)
+            {
+                string sz_name = Data.get_element_name(s32_element);
+                if (Data.get_element_type(s32_element) != null)
+                {
+                    asz_paths[s32_element] = sz_path + sz_name;
+                }
+                else if ((asz_open.Count > 0) && (asz_open.Peek() == sz_name))
+                {
+                    asz_open.Pop();
+                    sz_path = sz_path.Substring(0, sz_path.Length - sz_name.Length - 1);
+                }
+                else
+                {
+                    asz_open.Push(sz_name);
+                    sz_path += sz_name + "/";
+                }
+            }
+            return asz_paths;
         }
 
         private static int element_size(string szType, XmlSchemaType schemaType)

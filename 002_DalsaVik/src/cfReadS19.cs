@@ -1112,9 +1112,7 @@ namespace DalsaVik
                             UtfData[iDataUTF++] = dat;
                         }
 
-                        // The decoded length is one less than the bytes written, so the last byte
-                        // of the field is not part of the string.
-                        s_Data = System.Text.Encoding.UTF8.GetString(UtfData, 0, iDataUTF-1);
+                        s_Data = System.Text.Encoding.UTF8.GetString(UtfData, 0, iDataUTF);
                         break;
                 }
 
