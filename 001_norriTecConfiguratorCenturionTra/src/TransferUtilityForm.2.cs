@@ -396,57 +396,17 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             {
                 hmi_files[i].Text = names[i] + " " + part_numbers[i] + " File Missing";
             }
-            try
+            read_files_record(line =>
             {
-                string localPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Zaldaren Configurations\\transferUtility\\files";
-                if (!Directory.Exists(localPath))
+                for (int i = 0; i < hmi_files.Length; i++)
                 {
-                    Directory.CreateDirectory(localPath);
-                }
-                FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://files.transfer.example/Agile files/FilesRecord.txt");
-                request.Credentials = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>");
-                request.Method = WebRequestMethods.Ftp.DownloadFile;
-                string localFilename = localPath + "\\FilesRecord.txt";
-                using (Stream ftpStream = request.GetResponse().GetResponseStream())
-                using (Stream fileStream = File.Create(localFilename))
-                {
-                    ftpStream.CopyTo(fileStream);
-                }
-                using (StreamReader listReader = new StreamReader(localFilename))
-                {
-                    while (!listReader.EndOfStream)
+                    if (line.Contains(part_numbers[i]))
                     {
-                        string line = listReader.ReadLine();
-                        for (int i = 0; i < hmi_files.Length; i++)
-                        {
-                            if (line.Contains(part_numbers[i]))
-                            {
-                                // the version is the fourth field
-                                hmi_files[i].Text = names[i] + " " + part_numbers[i] + " B: " + line.Split(';')[3];
-                            }
-                        }
+                        // the version is the fourth field
+                        hmi_files[i].Text = names[i] + " " + part_numbers[i] + " B: " + line.Split(';')[3];
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                if (ex.Message.Contains("files.transfer.example"))
-                {
-                    MessageBox.Show("Internet connection required to download files.", "Unable to connect to server");
-                }
-                else if (ex.Message.Contains("File Unavailable"))
-                {
-                    MessageBox.Show("The file server is down for maintenance, please try again later.", "Server busy.");
-                }
-                else if (ex.Message == "Unable to connect to the remote server")
-                {
-                    MessageBox.Show(ex.Message + ".\nMake sure your firewall is not blocking port 21.", "Possible Port issue.");
-                }
-                else
-                {
-                    MessageBox.Show(ex.Message, "Unknown error!");
-                }
-            }
+            });
             lbHMIFileStatus.Text = hmi_file_status(hmi_files);
         }
 
@@ -454,6 +414,35 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         {
             cbSR2Mv7tcm4p5.Text = "MV-7TCM 485/232 50334760 File Missing";
             cbSR2Mv10tcm4p5.Text = "MV-10TCM 485/232 50334761 File Missing";
+            read_files_record(line =>
+            {
+                if (line.Contains("50334760"))
+                {
+                    line = line.Remove(0, line.IndexOf(";") + 1);
+                    line = line.Remove(0, line.IndexOf(";") + 1);
+                    line = line.Remove(0, line.IndexOf(";") + 1);
+                    line = line.Remove(line.IndexOf(";"));
+                    cbSR2Mv7tcm4p5.Text = "MV-7TCM 485/232 50334760 B: " + line;
+                    sz_ftp_file_dir = "50334760";
+                }
+                if (line.Contains("50334761"))
+                {
+                    line = line.Remove(0, line.IndexOf(";") + 1);
+                    line = line.Remove(0, line.IndexOf(";") + 1);
+                    line = line.Remove(0, line.IndexOf(";") + 1);
+                    line = line.Remove(line.IndexOf(";"));
+                    cbSR2Mv10tcm4p5.Text = "MV-10TCM 485/232 50334761 B: " + line;
+                    sz_ftp_file_dir = "50334761";
+                }
+            });
+        }
+
+        /// <summary>
+        /// Downloads the server's FilesRecord.txt and hands each of its lines to read_line; a
+        /// failure is shown in the file server's messages.
+        /// </summary>
+        private void read_files_record(Action<string> read_line)
+        {
             try
             {
                 string localPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Zaldaren Configurations\\transferUtility\\files";
@@ -474,25 +463,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 {
                     while (!listReader.EndOfStream)
                     {
-                        string line = listReader.ReadLine();
-                        if (line.Contains("50334760"))
-                        {
-                            line = line.Remove(0, line.IndexOf(";") + 1);
-                            line = line.Remove(0, line.IndexOf(";") + 1);
-                            line = line.Remove(0, line.IndexOf(";") + 1);
-                            line = line.Remove(line.IndexOf(";"));
-                            cbSR2Mv7tcm4p5.Text = "MV-7TCM 485/232 50334760 B: " + line;
-                            sz_ftp_file_dir = "50334760";
-                        }
-                        if (line.Contains("50334761"))
-                        {
-                            line = line.Remove(0, line.IndexOf(";") + 1);
-                            line = line.Remove(0, line.IndexOf(";") + 1);
-                            line = line.Remove(0, line.IndexOf(";") + 1);
-                            line = line.Remove(line.IndexOf(";"));
-                            cbSR2Mv10tcm4p5.Text = "MV-10TCM 485/232 50334761 B: " + line;
-                            sz_ftp_file_dir = "50334761";
-                        }
+                        read_line(listReader.ReadLine());
                     } // while(!listReader.EndOfStream)
                 }
             }
