@@ -38,19 +38,25 @@ namespace Centurion.Tests
             return file;
         }
 
-        [Fact]
-        public void C4_configuration_comes_back_from_the_C4_1_with_its_values()
+        [Theory]
+        [InlineData("3", "_1039v2", "/configuration/hmi_config/analog_input_strings/analog_input_2", "OIL PRESSURE")]
+        [InlineData("1", "_1039", "/configuration/static_configuration/misc_bytes_data/misc_flags_2", "9")]
+        public void C4_configuration_comes_back_from_the_C4_1_with_its_values(string revision, string layout, string path, string value)
         {
             string device = FirmwareTests.Attach(1);
-            File.WriteAllText(Path.Combine(device, USBInterface.DEVICE_INFO_FILE), "name=PELLELIX_C4-1\nhardware_rev=3\n");
-            string file = Configuration(DalsaVik.Properties.Resources._1039v2_xml,
+            File.WriteAllText(Path.Combine(device, USBInterface.DEVICE_INFO_FILE), "name=PELLELIX_C4-1\nhardware_rev=" + revision + "\n");
+            // the wireless module's image as the device keeps it, with a blank line at its end
+            File.WriteAllText(Path.Combine(device, ConfigEditorAPI.sz_target_c4_m2w), "S00600004844521B\r\nS20608800001026E\r\nS804FFFFFFFE\r\n\r\n");
+            var resources = typeof(DalsaVik.Properties.Resources);
+            string file = revision == "1"
+                ? Configuration(DalsaVik.Properties.Resources._1039_xml, path, value, "/configuration/dynamic_configuration/misc/baud_rate_port1", "4")
+                : Configuration(DalsaVik.Properties.Resources._1039v2_xml,
                 "/configuration/system_versions/configuration_description", "PUMP STATION 7",
                 "/configuration/static_configuration/misc_bytes_data/rpm_source", "17",
-                "/configuration/dynamic_configuration/analog_inputs/analog_input3/translated_minimum", "-250",
-                "/configuration/hmi_config/analog_input_strings/analog_input_2", "OIL PRESSURE");
+                "/configuration/dynamic_configuration/analog_inputs/analog_input3/translated_minimum", "-250", path, value);
             string back = Path.Combine(Priv.TempDir(), "back.xml");
             var api = new ConfigEditorAPI(Priv.TempDir() + "/", true);
-            api.DownloadC4Configuration(new USBInterface(), file, DalsaVik.Properties.Resources._1039v2_xsd);
+            api.DownloadC4Configuration(new USBInterface(), file, (string)resources.GetProperty(layout + "_xsd").GetValue(null));
             api.UploadC4Configuration(new USBInterface(), back);
             Assert.Equal(Leaves(file), Leaves(back));
         }

@@ -376,8 +376,8 @@ namespace DalsaVik
 
         /// <summary>
         /// Bytes of the static and EEPROM regions of a C4-1 image, counted down the way
-        /// cfReadS19.read_s19_files_* count them (a region ends when what is left of it is smaller
-        /// than twice the field just read), so that each region holds what the reader takes from it.
+        /// cfReadS19.read_s19_files_* count them (a region ends with the field that uses up what is
+        /// left of it), so that each region holds what the reader takes from it.
         /// </summary>
         private static int[] c4_region_sizes(cfXMLData Data)
         {
@@ -392,11 +392,11 @@ namespace DalsaVik
                 as32_region_size[s32_region] += s32_size;
                 if (s32_region == 0)
                 {
-                    if (s32_static >= s32_size * 2) s32_static -= s32_size; else s32_region = 1;
+                    if (s32_static > s32_size) s32_static -= s32_size; else s32_region = 1;
                 }
                 else
                 {
-                    if (s32_dynamic >= s32_size * 2) s32_dynamic -= s32_size; else s32_region = 2;
+                    if (s32_dynamic > s32_size) s32_dynamic -= s32_size; else s32_region = 2;
                 }
             }
             return as32_region_size;

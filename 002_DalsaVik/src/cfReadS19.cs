@@ -66,9 +66,9 @@ namespace DalsaVik
         {
             byte returnvalue = 0;
             // This first pass reads the header to find the static and dynamic region sizes used
-            // for the split below. Its bool result becomes 1 for success, so a successful size
-            // pass leaves returnvalue at 1 unless later code changes it.
-            returnvalue = System.Convert.ToByte(get_dynamic_static_sizes(s32_rev_a_b_hardware));
+            // for the split below. Its bool result is true for success, so only a failed size
+            // pass sets returnvalue to 1, the code that the parse failure below also gives.
+            returnvalue = System.Convert.ToByte(!get_dynamic_static_sizes(s32_rev_a_b_hardware));
             try
             {
                 using (StreamReader sr = new StreamReader(sz_application_directory + "upload.s19"))
@@ -233,9 +233,9 @@ namespace DalsaVik
                                             strData += s_newLine;
                                         }
                                         // s32_dataLength counts hex characters, which is two per
-                                        // byte. Case 2 is one byte, case 4 is two bytes, and every
-                                        // other width, including 8 for 32-bit types and string
-                                        // lengths, falls to the default branch.
+                                        // byte. Case 2 is one byte, case 4 is two bytes, case 8 a
+                                        // 32-bit integer, and string lengths fall to the default
+                                        // branch.
                                         switch (s32_dataLength)
                                         {
                                             case 2:
@@ -269,13 +269,17 @@ namespace DalsaVik
                                                     szData = "-" + s32_retData.ToString("D");
                                                 }
                                                 break;
+                                            case 8 when szType != "System.String":
+                                                // Four-byte values are taken big-endian too, a
+                                                // signed one as two's complement.
+                                                szData = (szType == "System.Int32") ? ((int)Convert.ToUInt32(strData.Remove(8), 16)).ToString("D") : Convert.ToUInt32(strData.Remove(8), 16).ToString("D");
+                                                strData = strData.Remove(0, 8);
+                                                break;
                                             default:
                                                 StringBuilder sb = new StringBuilder();
                                                 // The default branch treats the field as text. It
                                                 // takes s32_dataLength hex characters and turns each
-                                                // pair into one character. Because 32-bit integer
-                                                // types also land here, their values come out as
-                                                // characters, not as a number.
+                                                // pair into one character.
                                                 szData = Convert.ToString(strData.Remove(s32_dataLength));
                                                 strData = strData.Remove(0, s32_dataLength);
 
@@ -316,13 +320,11 @@ namespace DalsaVik
                                         Data.set_all_elements(szNodeName, szData, szType, s32_dataLength / 2);
                                         if (s32_dynamic_static == 0)
                                         {
-                                            // Counts down the static region one field at a time.
-                                            // The comparison is made against the hex character
-                                            // count, while the subtraction uses bytes. Once the
-                                            // remainder is smaller than the current field, the
-                                            // reader switches to ee_upload.s19 and discards any
-                                            // buffered data from the first file.
-                                            if (s16_size_static >= s32_dataLength)
+                                            // Counts down the static region one field at a time,
+                                            // in bytes. Once the field just read uses up the
+                                            // remainder, the reader switches to ee_upload.s19 and
+                                            // discards any buffered data from the first file.
+                                            if (s16_size_static > s32_dataLength / 2)
                                             {
                                                 s16_size_static -= s32_dataLength / 2;
                                             }
@@ -371,10 +373,10 @@ namespace DalsaVik
                         }
                         catch
                         {
-                            // A missing SchemaType at the failure point is reported as a
-                            // schema/XML mismatch. Otherwise the failure is reported as the
-                            // element's value being out of range for its type.
-                            if (reader.SchemaInfo.SchemaType == null)
+                            // A missing SchemaType or datatype (a container) at the failure point
+                            // is reported as a schema/XML mismatch. Otherwise the failure is
+                            // reported as the element's value being out of range for its type.
+                            if ((reader.SchemaInfo.SchemaType == null) || (reader.SchemaInfo.SchemaType.Datatype == null))
                             {
                                 szNodeName = reader.Name;
                                 MessageBox.Show("Schema and XML mismatch at Element: <" + szNodeName + ">.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -399,8 +401,8 @@ namespace DalsaVik
                                 }
                                 catch { }
                             }
-                            // 1 signals that parsing failed. I/O failures caught by the outer
-                            // handler leave returnvalue at its earlier value.
+                            // 1 signals that parsing failed, as it does for I/O failures caught
+                            // by the outer handler.
                             returnvalue = 1;
                         }
 
@@ -411,6 +413,7 @@ namespace DalsaVik
             catch
             {
                 MessageBox.Show("Data load failed.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                returnvalue = 1;
             }
             if (frmGetConnection.b_save_temp_files == false)
             {
@@ -836,6 +839,10 @@ namespace DalsaVik
                                                         szData = "-" + s32_retData.ToString("D");
                                                     }
                                                     break;
+                                                case 8 when szType != "System.String":
+                                                    szData = (szType == "System.Int32") ? ((int)Convert.ToUInt32(strData.Remove(8), 16)).ToString("D") : Convert.ToUInt32(strData.Remove(8), 16).ToString("D");
+                                                    strData = strData.Remove(0, 8);
+                                                    break;
                                                 default:
                                                     StringBuilder sb = new StringBuilder();
                                                     szData = Convert.ToString(strData.Remove(s32_dataLength));
@@ -874,7 +881,7 @@ namespace DalsaVik
                                         Data.set_all_elements(szNodeName, szData, szType, s32_dataLength / 2);
                                             if (s32_dynamic_static == 0)
                                             {
-                                                if (s16_size_static >= s32_dataLength)
+                                                if (s16_size_static > s32_dataLength / 2)
                                                 {
                                                     s16_size_static -= s32_dataLength / 2;
                                                 }
@@ -891,7 +898,7 @@ namespace DalsaVik
                                             // the schema.
                                             if (s32_dynamic_static == 1)
                                             {
-                                                if (s16_size_dynamic >= s32_dataLength)
+                                                if (s16_size_dynamic > s32_dataLength / 2)
                                                 {
                                                     s16_size_dynamic -= s32_dataLength / 2;
                                                 }
@@ -924,7 +931,7 @@ namespace DalsaVik
                             }
                             catch
                             {
-                                if (reader.SchemaInfo.SchemaType == null)
+                                if ((reader.SchemaInfo.SchemaType == null) || (reader.SchemaInfo.SchemaType.Datatype == null))
                                 {
                                     szNodeName = reader.Name;
                                     MessageBox.Show("Schema and XML mismatch at Element: <" + szNodeName + ">.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -966,6 +973,7 @@ namespace DalsaVik
                 {
                     MessageBox.Show("Data load failed.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
+                returnvalue = 1;
             }
             if (frmGetConnection.b_save_temp_files == false)
             {
@@ -1056,8 +1064,8 @@ namespace DalsaVik
 
                 bData = myBinReader.ReadBytes(returnvalue);
 
-                // Four-byte integers and strings share the default branch, so 32-bit values are
-                // decoded as text.
+                // Four-byte integers share their width with four-character strings, so the type
+                // decides which branch decodes them.
                 switch(returnvalue)
                 {
                     case 1:
@@ -1081,6 +1089,10 @@ namespace DalsaVik
                             iData = 65536 - iData;
                             s_Data = "-" + iData.ToString();
                         }
+                        break;
+                    case 4 when s_Type != "System.String":
+                        if (!IsLittleEndian) Array.Reverse(bData); //Make big endian
+                        s_Data = (s_Type == "System.Int32") ? BitConverter.ToInt32(bData, 0).ToString() : BitConverter.ToUInt32(bData, 0).ToString();
                         break;
                     default:
                         for (int i = 0; i < bData.Length; ++i) //Clean up any bad data
@@ -1395,7 +1407,7 @@ namespace DalsaVik
                         }
                         catch
                         {
-                            if (reader.SchemaInfo.SchemaType == null)
+                            if ((reader.SchemaInfo.SchemaType == null) || (reader.SchemaInfo.SchemaType.Datatype == null))
                             {
                                 szNodeName = reader.Name;
                                 MessageBox.Show("Schema and XML mismatch at Element: <" + szNodeName + ">.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1437,6 +1449,7 @@ namespace DalsaVik
                 {
                     MessageBox.Show("Data load failed.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
+                returnvalue = 1;
             }
             if (frmGetConnection.b_save_temp_files == false)
             {
@@ -1468,13 +1481,13 @@ namespace DalsaVik
                     {
                         szTempS19 = sr.ReadLine();
                         // If the file ends while searching for a record line, ReadLine returns
-                        // null and Contains throws.
-                        while (!szTempS19.Contains("S") || szTempS19.Contains("S0"))
+                        // null, which ends the search with no record.
+                        while ((szTempS19 != null) && (!szTempS19.Contains("S") || szTempS19.Contains("S0")))
                         {
                             szTempS19 = sr.ReadLine();
                         }
 
-                        if (szTempS19.Remove(2) == "S2")
+                        if ((szTempS19 != null) && (szTempS19.Remove(2) == "S2"))
                         {
                             szTempS19 = szTempS19.Remove(0, 10);
                             szTempS19 = szTempS19.Remove(szTempS19.Length - 2, 2);

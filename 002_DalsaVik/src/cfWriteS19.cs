@@ -252,13 +252,13 @@ namespace DalsaVik
                 // A fixed header record is written before any data records.
                 sw_xml_values.WriteLine("S006000043544C16");
                 // Records go out in the order CTL, HMI, M2W, each starting at its own base
-                // address.
+                // address. writeFile makes the M2W raw file only for a set with HMI data.
                 write_s2_record_to_file(s32_start_address_ctl, cfReadS19.sz_application_directory + sz_raw_ctl_data_file_name, sw_xml_values);
                 if (b_add_hmi_data)
                 {
                     write_s2_record_to_file(s32_start_address_hmi, cfReadS19.sz_application_directory + sz_raw_hmi_data_file_name, sw_xml_values);
+                    write_s2_record_to_file(s32_start_address_m2w, cfReadS19.sz_application_directory + sz_raw_m2w_data_file_name, sw_xml_values);
                 }
-                write_s2_record_to_file(s32_start_address_m2w, cfReadS19.sz_application_directory + sz_raw_m2w_data_file_name, sw_xml_values);
                 // A fixed termination record closes the file.
                 sw_xml_values.WriteLine("S804FFFFFFFE");
             }
