@@ -92,6 +92,12 @@ namespace Centurion.Tests
 
                 Assert.Empty(Priv.MessageBoxes(() => Priv.Call(ftp, "btScanForUpdates_Click", null, EventArgs.Empty)));
                 Assert.Equal("Latest update already installed", status.Text);
+
+                // a download that fails for another reason, here a folder in the file's place, is reported
+                File.Delete(Path.Combine(files, "MX4.BIN"));
+                Directory.CreateDirectory(Path.Combine(files, "MX4.BIN"));
+                Assert.Equal(new[] { "Updates found...", "Unknown error!" }, Priv.MessageBoxes(() => Priv.Call(ftp, "btScanForUpdates_Click", null, EventArgs.Empty)));
+                Directory.Delete(Path.Combine(files, "MX4.BIN"));
             }
         }
 

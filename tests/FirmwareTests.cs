@@ -95,6 +95,7 @@ namespace Centurion.Tests
                 Priv.Get<CheckBox>(form, "cbSr2MX4std_inC5_binfile").Checked = true;
                 Priv.Call(form, "btSr1_downloadC5wMX4_Click", Priv.Get<Button>(form, "btSr2_downloadC5wMX4"), EventArgs.Empty);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(dir, "MX4.BIN")), File.ReadAllBytes(Path.Combine(device, "mx4.bin")));
+                Assert.Equal(dir + "\\", DalsaVik.cfReadS19.sz_application_directory);
 
                 // An MX4 image offered as C5 firmware is refused with the compatibility message.
                 Priv.Set(form, "sz_C5sr1p0_file_name", dir + "\\C5.BIN");

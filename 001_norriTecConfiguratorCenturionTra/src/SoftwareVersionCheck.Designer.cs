@@ -79,6 +79,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                                     if (newInt < curInt)
                                     {
+                                        result = versionLatestMessage;
                                         break;
                                     }
                                 }

@@ -41,7 +41,11 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                         listRequest = (FtpWebRequest)WebRequest.Create("ftp://files.transfer.example/Agile files/" + sz_ftp_file_dir + "/" + fileName);
                         listRequest.Credentials = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>");
                         listRequest.Method = "SIZE";
-                        int size = (int)listRequest.GetResponse().ContentLength;
+                        int size;
+                        using (WebResponse sizeResponse = listRequest.GetResponse())
+                        {
+                            size = (int)sizeResponse.ContentLength;
+                        }
                         progressBarCopy.Visible = true;
                         progressBarCopy.Invoke((MethodInvoker)(() => progressBarCopy.Maximum = size));
 
@@ -617,7 +621,11 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                         listRequest = (FtpWebRequest)WebRequest.Create("ftp://files.transfer.example/Agile files/" + sz_ftp_file_dir + "/" + fileName);
                         listRequest.Credentials = new NetworkCredential("<FTP_USER>", "<FTP_PASSWORD>");
                         listRequest.Method = "SIZE";
-                        int size = (int)listRequest.GetResponse().ContentLength;
+                        int size;
+                        using (WebResponse sizeResponse = listRequest.GetResponse())
+                        {
+                            size = (int)sizeResponse.ContentLength;
+                        }
                         progressBarSR2Copy.Visible = true;
                         progressBarSR2Copy.Invoke((MethodInvoker)(() => progressBarSR2Copy.Maximum = size));
 

@@ -754,6 +754,10 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                         Program.CleanUpTempFiles();
                     }
                 }
+                else
+                {
+                    MessageBox.Show(sz_file + ". File not found.", "Error", MessageBoxButtons.OK);
+                }
             }
         }
 
@@ -829,8 +833,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                         PartNumber = BINFile_GetDevice(sz_file, ref FileType);
                         if ((FileType == "FILE_TYPE_APPLICATION") && (PartNumber == "MX4-R2"))
                         {
-                            // The bundled MX4 file's folder is passed here as it is.
-                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir, true);
+                            DalsaVik.ConfigEditorAPI PELLELIX_Config = new DalsaVik.ConfigEditorAPI(file_dir + "\\", true);
                             PELLELIX_Config.DownloadC5wMX4(usbi, sz_file);
                         }
                         else
@@ -1596,7 +1599,12 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 string sz_error = string.Empty;
                 doc = C50p5ToC51p0Converter.ConvertC50p5Configuration(sz_file, ref sz_error, node_text(doc, "controller_name"),
                     c5_cfg_version_major.ToString(), c5_cfg_version_minor.ToString());
-                if (!string.IsNullOrEmpty(sz_error)) throw new InvalidOperationException(sz_error);
+                if (!string.IsNullOrEmpty(sz_error))
+                {
+                    // the converter refuses a file that breaks the 5.0 schema
+                    MessageBox.Show(this, TransferUtilityMessages.XMLFileValidationErrorMessage + Environment.NewLine + sz_error, TransferUtilityMessages.ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 sz_file = System.IO.Path.Combine(TempFileDirectory, "temp.xml");
                 doc.Save(sz_file);
                 sz_version = node_text(doc, "xml_version_number");

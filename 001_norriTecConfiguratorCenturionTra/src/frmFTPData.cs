@@ -89,7 +89,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                         Ltemp.AddRange(local_file_list[i].Split(null));
                         Stemp.AddRange(server_file_list[i].Split(null));
 
-                        if (Ltemp.Count >= 4)
+                        if (Ltemp.Count >= 4 && Stemp.Count >= 4)
                         {
                             if (Ltemp[0].ToLower() != Stemp[0].ToLower()
                                     || Ltemp[1].ToLower() != Stemp[1].ToLower()
@@ -199,6 +199,10 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                             else if (ex.Message == "Unable to connect to the remote server")
                             {
                                 MessageBox.Show(ex.Message + ".\nMake sure your firewall is not blocking port 21.", "Possible Port issue.");
+                            }
+                            else
+                            {
+                                MessageBox.Show(ex.Message, "Unknown error!");
                             }
                         }
                     }
@@ -423,7 +427,11 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 sizerequest.Credentials = new NetworkCredential("<ftp-user>", "<ftp-password>");
                 sizerequest.Method = WebRequestMethods.Ftp.GetFileSize;
 
-                int size = (int)sizerequest.GetResponse().ContentLength;
+                int size;
+                using (WebResponse sizeResponse = sizerequest.GetResponse())
+                {
+                    size = (int)sizeResponse.ContentLength;
+                }
 
                 // Start progress bar
                 progressBarDownload.Visible = true;
@@ -461,6 +469,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             catch (Exception ex)
             {
                 this.tbTransferUtilityVersion.Text = "Unavailable at this time";
+                progressBarDownload.Visible = false;
 
                 if (ex.Message.Contains("files.config-updates.example"))
                 {
@@ -469,6 +478,10 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 else if (ex.Message == "Unable to connect to the remote server")
                 {
                     MessageBox.Show(ex.Message + ".\nMake sure your firewall is not blocking port 21.", "Possible Port issue.");
+                }
+                else
+                {
+                    MessageBox.Show(ex.Message, "Unknown error!");
                 }
             }
         }
