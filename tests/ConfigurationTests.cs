@@ -73,9 +73,13 @@ namespace Centurion.Tests
                 Action<ConfigEditorAPI, string, string> send = (api, file, xsd) => api.DownloadC4Configuration(new USBInterface(), file, xsd);
                 var dialogs = Priv.Dialogs(() => Priv.Call(form, "download_configuration_file", foreign, new[] { "2", "3" }, false, send));
                 dialogs.AddRange(Priv.Dialogs(() => Priv.Call(form, "download_configuration_file", broken, new[] { "2", "3" }, false, send)));
-                Assert.Equal(2, dialogs.Count);
+                // a 5.0 file that breaks its schema, refused by the converter on the SR 1.0 tab
+                string broken_5p0 = Configuration(DalsaVik.Properties.Resources._1039v4_xml, "/configuration/dynamic_configuration/ethernet/ip_port", "70000");
+                dialogs.AddRange(Priv.Dialogs(() => Priv.Call(form, "download_configuration_file", broken_5p0, new[] { "4", "5" }, true, send)));
+                Assert.Equal(3, dialogs.Count);
                 Assert.Contains(TransferUtilityMessages.IncorrectXMLFileVersion, dialogs[0]);
                 Assert.Contains(TransferUtilityMessages.XMLFileValidationErrorMessage, dialogs[1]);
+                Assert.Contains(TransferUtilityMessages.XMLFileValidationErrorMessage + Environment.NewLine + "The 'ip_port' element is invalid", dialogs[2]);
                 Assert.False(File.Exists(Path.Combine(device, "upload.s19")));
             }
         }

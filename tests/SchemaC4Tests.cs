@@ -48,5 +48,21 @@ namespace Centurion.Tests
             c5.Validate((s, e) => errors.Add(e.Message));
             Assert.Empty(errors);
         }
+
+        [Fact]
+        public void C4ToC5_moves_inputs_21_to_26_with_their_settings_and_the_screen_fields_that_show_them()
+        {
+            string inputs = "/configuration/dynamic_configuration/analog_inputs/";
+            string screen = "/configuration/hmi_config/customer_screens/customer_screen_1/";
+            string file = ConfigurationTests.Configuration(DalsaVik.Properties.Resources._1039v2_xml,
+                inputs + "analog_input21/moving_average", "8", inputs + "analog_input26/translated_maximum", "250",
+                screen + "type_screen", "1", screen + "fields/field_1", "25");
+            string errorMsg = "";
+            XmlDocument c5 = C4ToC5Converter.ConvertC4Configuration(file, ref errorMsg);
+
+            Assert.Equal("8", c5.SelectSingleNode(inputs + "analog_input23/moving_average").InnerText);
+            Assert.Equal("250", c5.SelectSingleNode(inputs + "analog_input28/translated_maximum").InnerText);
+            Assert.Equal("27", c5.SelectSingleNode(screen + "fields/field_1").InnerText);
+        }
     }
 }

@@ -48,6 +48,13 @@ namespace Centurion.Tests
 
             Assert.Equal(0, Errors(c51, c51_schema));
             Assert.Equal("", error);
+            Assert.Equal(major == "" ? "0" : minor, c51.SelectSingleNode("/configuration/system_versions/cfgVerMinor").InnerText);
+
+            // a file that breaks the 5.0 schema is refused with the reason
+            c50.SelectSingleNode("/configuration/dynamic_configuration/ethernet/ip_port").InnerText = "70000";
+            c50.Save(file);
+            Assert.Null(C50p5ToC51p0Converter.ConvertC50p5Configuration(file, ref error, "C5-WD", major, minor));
+            Assert.Contains("ip_port", error);
         }
 
         private static int Errors(XmlDocument doc, string xsd)

@@ -104,7 +104,7 @@ namespace norriTec.Configurator.Centurion.C3ToC4ConversionUtility
 						length = Convert.ToInt32(sf.Value);
 					}
 				}
-				returnValue = returnValue.PadRight(length);
+				returnValue = (returnValue ?? string.Empty).PadRight(length);
 			}
 			return returnValue;
 		}

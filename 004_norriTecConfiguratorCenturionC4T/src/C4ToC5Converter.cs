@@ -704,19 +704,19 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
                 InsertElement(xmlDocument, analogInput, "translated_minimum", "0");
                 InsertElement(xmlDocument, analogInput, "translated_maximum", "100");
             }
-            // This repeats the 21-26 to 23-28 shift. Because every slot here already has identical
-            // defaults, the copy only resets values.
+            // C4 inputs 21-26 become C5 inputs 23-28 here too, copied downward as in the static
+            // section.
             position_c4 = 26;
             position_c5 = 28;
             for (int index = 21; index <= 26; index++)
             {
                 XmlNode analogInput_c4 = node.SelectSingleNode("analog_input" + position_c4.ToString());
                 XmlNode analogInput_c5 = node.SelectSingleNode("analog_input" + position_c5.ToString());
-                analogInput_c5["moving_average"].InnerText = "1";
-                analogInput_c5["raw_offset"].InnerText = "5243";
-                analogInput_c5["raw_span"].InnerText = "20971";
-                analogInput_c5["translated_minimum"].InnerText = "0";
-                analogInput_c5["translated_maximum"].InnerText = "100";
+                analogInput_c5["moving_average"].InnerText = analogInput_c4["moving_average"].InnerText;
+                analogInput_c5["raw_offset"].InnerText = analogInput_c4["raw_offset"].InnerText;
+                analogInput_c5["raw_span"].InnerText = analogInput_c4["raw_span"].InnerText;
+                analogInput_c5["translated_minimum"].InnerText = analogInput_c4["translated_minimum"].InnerText;
+                analogInput_c5["translated_maximum"].InnerText = analogInput_c4["translated_maximum"].InnerText;
                 position_c4--; position_c5--;
             }
             analogInput_reserved = node.SelectSingleNode("analog_input" + 21.ToString());
@@ -1256,15 +1256,15 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
                 string type_screen = customer_screen["type_screen"].InnerText;
                 if (type_screen == "1" || type_screen == "2")
                 {
-                    // Only screen types 1 and 2 have their fields remapped. Fields 21 and 22
-                    // become 23 and 24, matching the input shift. The analog remap is the same as
+                    // Only screen types 1 and 2 have their fields remapped. Fields 21 to 26
+                    // become 23 to 28, matching the input shift. The analog remap is the same as
                     // for setpoint bases: 27 becomes 151, 53 becomes 245, 57 becomes 249. Each
                     // check reads the original value, so a field is changed at most once.
                     for (int field_index = 1; field_index <= 20; field_index++)
                     {
                         node = customer_screen.SelectSingleNode("fields/field_" + field_index.ToString());  
                         int tempField = Convert.ToInt32(node.InnerText);
-                        if (tempField >= 21 && tempField < 23)
+                        if (tempField >= 21 && tempField <= 26)
                         {
                             node.InnerText = (tempField + 2).ToString();
                         }

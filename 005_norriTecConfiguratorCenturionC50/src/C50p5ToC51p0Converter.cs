@@ -38,8 +38,18 @@ namespace norriTec.Configurator.Centurion.C50p5ToC51p0ConversionUtility
             // load xml file
             document.LoadXml(File.ReadAllText(c50p5ConfigurationFilePath));
 
-            // catch errors during validation
-            document.Validate(ValidationCallback);
+            // catch errors during validation; the first one is handed back in errorMsg
+            string validationError = null;
+            document.Validate((sender, args) =>
+            {
+                ValidationCallback(sender, args);
+                if (validationError == null) validationError = args.Message;
+            });
+            if (validationError != null)
+            {
+                errorMsg = validationError;
+                return null;
+            }
 
             // store pointer to system versions
             var sysVersions = document.SelectSingleNode(@"/configuration/system_versions");
@@ -258,8 +268,8 @@ namespace norriTec.Configurator.Centurion.C50p5ToC51p0ConversionUtility
         // throw on warnings, write errors to the console
         private static void ValidationCallback(object sender, ValidationEventArgs args)
         {
-            // Warnings throw and stop the conversion. Errors are only printed, so a document that
-            // fails validation is still converted.
+            // Warnings throw and stop the conversion. Errors are printed here, and an input that
+            // fails validation is not converted.
             if (args.Severity == XmlSeverityType.Warning)
             {
                 throw new Exception("WARNING: " + args.Message);
