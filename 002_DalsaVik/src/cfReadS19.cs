@@ -270,9 +270,7 @@ namespace DalsaVik
                                                 }
                                                 break;
                                             case 8 when szType != "System.String":
-                                                // Four-byte values are taken big-endian too, a
-                                                // signed one as two's complement.
-                                                szData = (szType == "System.Int32") ? ((int)Convert.ToUInt32(strData.Remove(8), 16)).ToString("D") : Convert.ToUInt32(strData.Remove(8), 16).ToString("D");
+                                                szData = get_hex_32_bit_data(strData.Remove(8), szType);
                                                 strData = strData.Remove(0, 8);
                                                 break;
                                             default:
@@ -840,7 +838,7 @@ namespace DalsaVik
                                                     }
                                                     break;
                                                 case 8 when szType != "System.String":
-                                                    szData = (szType == "System.Int32") ? ((int)Convert.ToUInt32(strData.Remove(8), 16)).ToString("D") : Convert.ToUInt32(strData.Remove(8), 16).ToString("D");
+                                                    szData = get_hex_32_bit_data(strData.Remove(8), szType);
                                                     strData = strData.Remove(0, 8);
                                                     break;
                                                 default:
@@ -1505,6 +1503,16 @@ namespace DalsaVik
                 }
             }
             return returnvalue;
+        }
+
+        /// <summary>
+        /// A four-byte value from its eight hex digits, taken big-endian like the two-byte ones;
+        /// a signed one as two's complement.
+        /// </summary>
+        private static string get_hex_32_bit_data(string sz_hex, string sz_type)
+        {
+            UInt32 u32_data = Convert.ToUInt32(sz_hex, 16);
+            return (sz_type == "System.Int32") ? ((int)u32_data).ToString("D") : u32_data.ToString("D");
         }
 
         public char getHexByteData(char[] ac_Bytes, int s32_Index)
