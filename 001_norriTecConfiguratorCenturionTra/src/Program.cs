@@ -178,7 +178,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         /// </summary>
         static void MoveDbFiles()
         {
-            DirectoryInfo di = new DirectoryInfo(".");
+            DirectoryInfo di;
 
             // PM-3305 : moved only if source directory exists
             if (Directory.Exists(".\\C4Configurations"))

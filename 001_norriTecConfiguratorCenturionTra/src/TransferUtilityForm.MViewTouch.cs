@@ -11,7 +11,6 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         private void btCopyToUSBThumbDrive_Click(object sender, EventArgs e)	// Copy hmi, C4.5 updated and C4.5 files to USB
         {
             List<string> ftpDir = new List<string>();
-            ftpDir.Clear();
             progressBarCopy.Visible = true;
             try
             {
@@ -591,7 +590,6 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         private void btSR2CopyToUSBThumbDrive_Click(object sender, EventArgs e)	// Copy SR2 files to USB
         {
             List<string> ftpDir = new List<string>();
-            ftpDir.Clear();
             progressBarSR2Copy.Visible = true;
             try
             {

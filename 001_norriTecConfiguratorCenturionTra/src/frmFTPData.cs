@@ -125,8 +125,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                             }
 
                             string local_dir;
-                            List<string> files = new List<string>();
-                            files = Directory.GetFiles(path, "*.*", System.IO.SearchOption.AllDirectories).ToList();
+                            List<string> files = Directory.GetFiles(path, "*.*", System.IO.SearchOption.AllDirectories).ToList();
                             foreach (string f in files)
                             {
                                 if (!f.Contains("manifest.txt"))
@@ -403,8 +402,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
         }
         private void frmFTPData_VisibleChanged(object sender, EventArgs e)
         {
-            Form fp = new Form();
-            fp = (Form)sender;
+            Form fp = (Form)sender;
 
             if (fp.Visible == true)
             {
