@@ -83,7 +83,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility {
 			this.SelectSourceFile();
 		}
 
-		private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
+		private void ConfigUpgradeForm_FormClosing(object sender, FormClosingEventArgs e) {
 			Properties.Settings.Default.PreviousHeight = this.Height;
 			Properties.Settings.Default.PreviousWidth = this.Width;
 			// This also persists the last source and target folders changed during the session.
@@ -222,7 +222,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility {
             this.Name = "ConfigUpgradeForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Assembly Title";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ConfigUpgradeForm_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -97,7 +97,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             this.btDownloadFile.TabIndex = 103;
             this.btDownloadFile.Text = "Download File";
             this.btDownloadFile.UseVisualStyleBackColor = true;
-            this.btDownloadFile.Click += new System.EventHandler(this.button1_Click);
+            this.btDownloadFile.Click += new System.EventHandler(this.btDownloadFile_Click);
             // 
             // progressBarDownload
             // 

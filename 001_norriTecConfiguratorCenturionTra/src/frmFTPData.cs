@@ -410,7 +410,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btDownloadFile_Click(object sender, EventArgs e)
         {
             try
             {
