@@ -38,7 +38,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             }
         }
 
-        private List<string> default_files_to_load = new List<string>();
+        private List<string> local_file_paths = new List<string>();
 
         private List<string> local_file_list = new List<string>();
         private List<string> server_file_list = new List<string>();
@@ -84,17 +84,17 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                     for (int i = 0; i < server_file_list.Count; i++)
                     {
 
-                        List<string> Ltemp = new List<string>();
-                        List<string> Stemp = new List<string>();
-                        Ltemp.AddRange(local_file_list[i].Split(null));
-                        Stemp.AddRange(server_file_list[i].Split(null));
+                        List<string> local_fields = new List<string>();
+                        List<string> server_fields = new List<string>();
+                        local_fields.AddRange(local_file_list[i].Split(null));
+                        server_fields.AddRange(server_file_list[i].Split(null));
 
-                        if (Ltemp.Count >= 4 && Stemp.Count >= 4)
+                        if (local_fields.Count >= 4 && server_fields.Count >= 4)
                         {
-                            if (Ltemp[0].ToLower() != Stemp[0].ToLower()
-                                    || Ltemp[1].ToLower() != Stemp[1].ToLower()
-                                    || Ltemp[2].ToLower() != Stemp[2].ToLower()
-                                    || Ltemp[3].ToLower() != Stemp[3].ToLower())
+                            if (local_fields[0].ToLower() != server_fields[0].ToLower()
+                                    || local_fields[1].ToLower() != server_fields[1].ToLower()
+                                    || local_fields[2].ToLower() != server_fields[2].ToLower()
+                                    || local_fields[3].ToLower() != server_fields[3].ToLower())
                             {
                                 b_updates_available = true;
                                 i = server_file_list.Count;
@@ -102,7 +102,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                         }
                         else
                         {
-                            if (Ltemp[0].ToLower() != Stemp[0].ToLower())
+                            if (local_fields[0].ToLower() != server_fields[0].ToLower())
                             {
                                 b_updates_available = true;
                                 i = server_file_list.Count;
@@ -142,38 +142,36 @@ namespace norriTec.Configurator.Centurion.TransferUtility
 
                                 this.Update();
 
-                                string Stemp = server_file_list[i];
-                                if (Stemp.Contains("s19"))
+                                string server_file = server_file_list[i];
+                                if (server_file.Contains("s19"))
                                 {
                                     //Do nothing
                                 }
                                 else
                                 {
-                                    if (Stemp.Contains(","))
+                                    if (server_file.Contains(","))
                                     {
-                                        Stemp = Stemp.Remove(Stemp.IndexOf(","));
+                                        server_file = server_file.Remove(server_file.IndexOf(","));
                                     }
                                 }
 
-                                string ps = Stemp;
-
-                                if (!IsUnderFolder(path, path + Stemp))
+                                if (!IsUnderFolder(path, path + server_file))
                                 {
                                     continue;
                                 }
 
-                                request = (FtpWebRequest)WebRequest.Create("ftp://files.config-updates.example/configTool" + ps);
+                                request = (FtpWebRequest)WebRequest.Create("ftp://files.config-updates.example/configTool" + server_file);
                                 request.Credentials = new NetworkCredential("<ftp-user>", "<ftp-password>");
                                 request.Method = WebRequestMethods.Ftp.DownloadFile;
 
-                                local_dir = path + ps.Remove(ps.LastIndexOf("\\"));
+                                local_dir = path + server_file.Remove(server_file.LastIndexOf("\\"));
 
                                 if (!Directory.Exists(local_dir))
                                 {
                                     Directory.CreateDirectory(local_dir);
                                 }
 
-                                sz_server_manifest_file = path + Stemp;
+                                sz_server_manifest_file = path + server_file;
 
                                 using (Stream requestStream = request.GetResponse().GetResponseStream())
                                 using (Stream fileStream = File.Create(sz_server_manifest_file))
@@ -234,7 +232,7 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                 Directory.CreateDirectory(sz_local_manifest_dir);
             }
 
-            default_files_to_load = Directory.GetFiles(sz_local_manifest_dir, "*.*", System.IO.SearchOption.AllDirectories).ToList();
+            local_file_paths = Directory.GetFiles(sz_local_manifest_dir, "*.*", System.IO.SearchOption.AllDirectories).ToList();
 
             byte[] b;
             UInt16 us_hardwareType, us_fileId;
@@ -245,11 +243,11 @@ namespace norriTec.Configurator.Centurion.TransferUtility
             try
             {
 
-                foreach (string s in default_files_to_load)
+                foreach (string s in local_file_paths)
                 {
                     // with '\' between folders as in the server's manifest, whatever separator the system lists files with
-                    string temp = s.Remove(0, sz_local_manifest_dir.Length).Replace(Path.DirectorySeparatorChar, '\\');
-                    if (!temp.Contains(".txt"))
+                    string manifest_line = s.Remove(0, sz_local_manifest_dir.Length).Replace(Path.DirectorySeparatorChar, '\\');
+                    if (!manifest_line.Contains(".txt"))
                     {
                         b = File.ReadAllBytes(s);
                         if (b.Length > 32) //Minimum length for a valid file
@@ -272,28 +270,28 @@ namespace norriTec.Configurator.Centurion.TransferUtility
                             ul_revision = (UInt32)((b[27] << 24) + (b[26] << 16) + (b[25] << 8) + b[24]);
                             ul_unknown = (UInt32)((b[11] << 24) + (b[10] << 16) + (b[9] << 8) + b[8]);
 
-                            temp = temp + ", " + ul_fileCrc.ToString("X8");
-                            temp = temp + ", " + ul_major.ToString();
-                            temp = temp + "." + ul_minor.ToString();
-                            temp = temp + "." + ul_revision.ToString();
-                            temp = temp + ", " + ul_unknown.ToString();
-                            temp = temp + ",";
+                            manifest_line = manifest_line + ", " + ul_fileCrc.ToString("X8");
+                            manifest_line = manifest_line + ", " + ul_major.ToString();
+                            manifest_line = manifest_line + "." + ul_minor.ToString();
+                            manifest_line = manifest_line + "." + ul_revision.ToString();
+                            manifest_line = manifest_line + ", " + ul_unknown.ToString();
+                            manifest_line = manifest_line + ",";
 
 
-                            local_file_list.Add(temp);
-                            temp = temp + "\r\n";
+                            local_file_list.Add(manifest_line);
+                            manifest_line = manifest_line + "\r\n";
 
-                            writer.Write(temp);
+                            writer.Write(manifest_line);
 
                         }
                         else
                         {
-                            if (temp.Contains("s19"))
+                            if (manifest_line.Contains("s19"))
                             {
-                                local_file_list.Add(temp);
-                                temp = temp + "\r\n";
+                                local_file_list.Add(manifest_line);
+                                manifest_line = manifest_line + "\r\n";
 
-                                writer.Write(temp);
+                                writer.Write(manifest_line);
                             }
                         }
                     }
