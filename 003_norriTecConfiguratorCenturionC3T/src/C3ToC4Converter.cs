@@ -22,13 +22,11 @@ namespace norriTec.Configurator.Centurion.C3ToC4ConversionUtility
 			XmlDocument doc = new XmlDocument();
 
 			// load Schema against which to verify c4 structure
-			XmlSchema schema = new XmlSchema();
-
 			System.IO.StringReader schemaStringReader = new System.IO.StringReader(Properties.Resources._1039v2_xsd);
 
 			// The schema is added before the template is loaded, so Validate below checks the
 			// template against it.
-			schema = XmlSchema.Read(schemaStringReader, new ValidationEventHandler(XSDValidationCallback));
+			XmlSchema schema = XmlSchema.Read(schemaStringReader, new ValidationEventHandler(XSDValidationCallback));
 			doc.Schemas.Add(schema);
 
 			doc.LoadXml(Properties.Resources.BlankTemplate_1039v2);
@@ -37,7 +35,7 @@ namespace norriTec.Configurator.Centurion.C3ToC4ConversionUtility
 
 
             #region document creation   
-            ArrayList configLines = new ArrayList();
+            ArrayList configLines;
 
             try
             {
