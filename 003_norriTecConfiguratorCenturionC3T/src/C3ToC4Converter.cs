@@ -113,7 +113,7 @@ namespace norriTec.Configurator.Centurion.C3ToC4ConversionUtility
         /// starting at character 10, so a value may span up to three records. Decoded bytes outside
         /// 32..132 are dropped, so the result can be shorter than length.
         /// </summary>
-        private static string get_17_chars_from_s19_record(ArrayList configLines, int start, int position, int length)
+        private static string get_text_from_s19_record(ArrayList configLines, int start, int position, int length)
         {
             string outstring = "";
             // Characters left in this record's data field. For position 18, 32 - (18 - 10) = 24
@@ -174,171 +174,171 @@ namespace norriTec.Configurator.Centurion.C3ToC4ConversionUtility
                 // Record 344 at position 18 has 24 characters left, so the 20 needed here fit in
                 // one record. Later entries such as 349 at position 38 have only 4 left and
                 // continue into the next record.
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 344, 18, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 344, 18, 10);
             }
             if (analog_number == 2)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 345, 22, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 345, 22, 10);
             }
             if (analog_number == 3)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 346, 26, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 346, 26, 10);
             }
             if (analog_number == 4)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 347, 30, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 347, 30, 10);
             }
             if (analog_number == 5)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 348, 34, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 348, 34, 10);
             }
             if (analog_number == 6)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 349, 38, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 349, 38, 10);
             }
             if (analog_number == 7)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 351, 10, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 351, 10, 10);
             }
             if (analog_number == 8)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 352, 14, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 352, 14, 10);
             }
             if (analog_number == 9)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 353, 18, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 353, 18, 10);
             }
             if (analog_number == 10)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 354, 22, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 354, 22, 10);
             }
             if (analog_number == 11)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 355, 26, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 355, 26, 10);
             }
             if (analog_number == 12)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 356, 30, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 356, 30, 10);
             }
             if (analog_number == 13)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 357, 34, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 357, 34, 10);
             }
             if (analog_number == 14)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 358, 38, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 358, 38, 10);
             }
             if (analog_number == 15)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 360, 10, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 360, 10, 10);
             }
             if (analog_number == 16)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 361, 14, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 361, 14, 10);
             }
             if (analog_number == 17)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 362, 18, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 362, 18, 10);
             }
             if (analog_number == 18)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 363, 22, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 363, 22, 10);
             }
             if (analog_number == 19)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 364, 26, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 364, 26, 10);
             }
             if (analog_number == 20)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 365, 30, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 365, 30, 10);
             }
             if (analog_number == 21)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 368, 10, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 368, 10, 10);
             }
             if (analog_number == 22)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 369, 14, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 369, 14, 10);
             }
             if (analog_number == 23)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 370, 18, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 370, 18, 10);
             }
             if (analog_number == 24)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 371, 22, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 371, 22, 10);
             }
             if (analog_number == 25)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 372, 26, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 372, 26, 10);
             }
             if (analog_number == 26)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 373, 30, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 373, 30, 10);
             }
             if (analog_number == 27)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 375, 14, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 375, 14, 10);
             }
             if (analog_number == 28)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 376, 18, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 376, 18, 10);
             }
             if (analog_number == 29)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 377, 22, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 377, 22, 10);
             }
             if (analog_number == 30)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 378, 26, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 378, 26, 10);
             }
             if (analog_number == 31)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 379, 30, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 379, 30, 10);
             }
             if (analog_number == 32)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 380, 34, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 380, 34, 10);
             }
             if (analog_number == 33)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 381, 38, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 381, 38, 10);
             }
             if (analog_number == 34)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 383, 10, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 383, 10, 10);
             }
             if (analog_number == 35)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 384, 14, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 384, 14, 10);
             }
             if (analog_number == 36)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 385, 18, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 385, 18, 10);
             }
             if (analog_number == 37)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 386, 22, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 386, 22, 10);
             }
             if (analog_number == 38)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 387, 26, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 387, 26, 10);
             }
             if (analog_number == 39)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 388, 30, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 388, 30, 10);
             }
             if (analog_number == 40)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 389, 34, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 389, 34, 10);
             }
             if (analog_number == 41)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 390, 38, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 390, 38, 10);
             }
             if (analog_number == 42)
             {
-                the_text_from_c3_file = get_17_chars_from_s19_record(configLines, 392, 10, 10);
+                the_text_from_c3_file = get_text_from_s19_record(configLines, 392, 10, 10);
             }
             if (analog_number == 53)
             {

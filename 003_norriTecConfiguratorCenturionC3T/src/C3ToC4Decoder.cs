@@ -230,7 +230,7 @@ namespace norriTec.Configurator.Centurion.C3ToC4ConversionUtility
                 if (node != null && node.SchemaInfo.SchemaType.TypeCode == XmlTypeCode.String)
                 {
                     int c3_byte = get_c3_byte(location, n);
-                    value = get_17_chars_from_s19_record(configLines, c3_byte / 16, 10 + (c3_byte % 16) * 2, length);
+                    value = get_text_from_s19_record(configLines, c3_byte / 16, 10 + (c3_byte % 16) * 2, length);
                 }
                 else
                 {
