@@ -18,11 +18,10 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
         {
             //Open and validate the source XML template
             XmlDocument xmlDocument = new XmlDocument();
-            XmlSchema schema = new XmlSchema();
             StringReader stringReader = new StringReader(Resources._1039v2_xsd);
             // Schema problems reach XSDValidationCallback too, so a schema warning throws before
             // any conversion starts.
-            schema = XmlSchema.Read(stringReader, new ValidationEventHandler(XSDValidationCallback));
+            XmlSchema schema = XmlSchema.Read(stringReader, new ValidationEventHandler(XSDValidationCallback));
             xmlDocument.Schemas.Add(schema);
             xmlDocument.LoadXml(File.ReadAllText(c4ConfigurationFilePath));
             // Validation warnings throw, but validation errors are only written to the console, so
