@@ -190,7 +190,7 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             byteData[4].InnerText = "0";
             // The new section is placed right after thermocouple_inputs_in_use, because node still
             // points at that element here.
-            XmlNode thermocoupleDevianations = staticCfg.InsertAfter(xmlDocument.CreateElement("thermocouple_deviations"), node);
+            staticCfg.InsertAfter(xmlDocument.CreateElement("thermocouple_deviations"), node);
             node = xmlDocument.SelectSingleNode("/configuration/static_configuration/thermocouple_deviations");
             for (int index = 1; index <= 100; index++)
             {
@@ -285,7 +285,7 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
 
             // The feedback section goes right after pids, so it must be inserted after the PID
             // entries 7-16 have been appended.
-            XmlNode digitalOutputsFeedBack = staticCfg.InsertAfter(xmlDocument.CreateElement("digital_outputs_feedback"), pids);
+            staticCfg.InsertAfter(xmlDocument.CreateElement("digital_outputs_feedback"), pids);
             XmlNode digitalOutputsFeedBack_parent = xmlDocument.SelectSingleNode("/configuration/static_configuration/digital_outputs_feedback");
             for (int index = 1; index <= 40; index++)
             {
@@ -631,7 +631,7 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             }
             for (int index = 1; index <= 5; index++)
             {
-                XmlNode future_static_xx = staticCfg.AppendChild(xmlDocument.CreateElement("future_static_" + index.ToString()));
+                staticCfg.AppendChild(xmlDocument.CreateElement("future_static_" + index.ToString()));
             }
 
             //*****************Dynamic Config*****************************
@@ -1113,7 +1113,7 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
 
             for (int index = 1; index <= 5; index++)
             {
-                XmlNode future_dynamic_x = dynamicCfg.AppendChild(xmlDocument.CreateElement("future_dynamic_" + index.ToString()));
+                dynamicCfg.AppendChild(xmlDocument.CreateElement("future_dynamic_" + index.ToString()));
             }
             //*****************HMI Config*****************************
             XmlNode hmiConfig = xmlDocument.SelectSingleNode("/configuration/hmi_config");
@@ -1306,7 +1306,7 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
 
             for (int index = 1; index <= 22; index++)
             {
-                XmlNode future_hmiconfig_xx = hmiConfig.AppendChild(xmlDocument.CreateElement("future_hmiconfig_" + index.ToString()));
+                hmiConfig.AppendChild(xmlDocument.CreateElement("future_hmiconfig_" + index.ToString()));
             }
 
             return xmlDocument;
