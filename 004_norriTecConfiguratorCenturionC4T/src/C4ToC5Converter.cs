@@ -263,9 +263,9 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             // removed rather than zeroed.
             wordData[1] = Convert.ToInt32(byteData[1].InnerText) + (Convert.ToInt32(byteData[2].InnerText) << 8);
             byteData[1].InnerText = wordData[1].ToString();
-            XmlNode controlOututsInUse = xmlDocument.SelectSingleNode("/configuration/static_configuration/control_outputs_in_use_type2");
+            XmlNode controlOutputsInUse = xmlDocument.SelectSingleNode("/configuration/static_configuration/control_outputs_in_use_type2");
             XmlNode controlOutputs_9_to_16 = xmlDocument.SelectSingleNode("/configuration/static_configuration/control_outputs_in_use_type2/control_outputs_in_use_type2_9_to_16");
-            controlOututsInUse.RemoveChild(controlOutputs_9_to_16);
+            controlOutputsInUse.RemoveChild(controlOutputs_9_to_16);
 
             XmlNode pids = xmlDocument.SelectSingleNode("/configuration/static_configuration/pids");
             for (int index = 7; index <= 16; index++)
@@ -491,13 +491,13 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
                 }
             }
 
-            controlOututsInUse = xmlDocument.SelectSingleNode("/configuration/static_configuration/control_outputs_type2");
+            XmlNode controlOutputsType2 = xmlDocument.SelectSingleNode("/configuration/static_configuration/control_outputs_type2");
             for (int index = 1; index <= 10; index++)
             {
                 string status = "control_output_type2_" + index.ToString();
-                node = controlOututsInUse.SelectSingleNode(status);
+                node = controlOutputsType2.SelectSingleNode(status);
                 // This uses the same remap as the control_output outputs above.
-                int tempOutput = Convert.ToInt32(controlOututsInUse[status].InnerText);
+                int tempOutput = Convert.ToInt32(controlOutputsType2[status].InnerText);
                 if (tempOutput > 16)
                 {
                     if (tempOutput > 18)
@@ -934,10 +934,10 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             string baudRateStr = "0";
             string baudRateStr1 = "0";
             string baudRateStr2 = "0";
-            string modbusReplayStr = "0";
-            string modbusReplayStr1 = "0";
-            string modbusReplayStr2 = "0";
-            string modbusReplayStr3 = "0";
+            string modbusReplyStr = "0";
+            string modbusReplyStr1 = "0";
+            string modbusReplyStr2 = "0";
+            string modbusReplyStr3 = "0";
             string baudRateStr3 = "0";
             // The C4 port mode decides the C5 slot: mode 0 fills port1, or port2 when it is the
             // second RS-232 port, and mode 1 fills port3, or port4 when it is second. A baud of 0
@@ -945,36 +945,36 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             // non-numeric text.
             if (string.Equals(rs232RS485_port1, "0"))
             {
-                modbusReplayStr = modbus_reply_delay_port1;
+                modbusReplyStr = modbus_reply_delay_port1;
                 if (int.Parse(baud_rate_port1) <= 0) baud_rate_port1 = "2";
                 baudRateStr = baud_rate_port1;
                 if (string.Equals(rs232RS485_port2, "0"))
                 {
-                    modbusReplayStr1 = modbus_reply_delay_port2;
+                    modbusReplyStr1 = modbus_reply_delay_port2;
                     if (int.Parse(baud_rate_port2) <= 0) baud_rate_port2 = "2";
                     baudRateStr1 = baud_rate_port2;
                 }
                 else if (string.Equals(rs232RS485_port2, "1"))
                 {
-                    modbusReplayStr2 = modbus_reply_delay_port2;
+                    modbusReplyStr2 = modbus_reply_delay_port2;
                     if (int.Parse(baud_rate_port2) <= 0) baud_rate_port2 = "2";
                     baudRateStr2 = baud_rate_port2;
                 }
             }
             else if (string.Equals(rs232RS485_port1, "1"))
             {
-                modbusReplayStr2 = modbus_reply_delay_port1;
+                modbusReplyStr2 = modbus_reply_delay_port1;
                 if (int.Parse(baud_rate_port1) <= 0) baud_rate_port1 = "2";
                 baudRateStr2 = baud_rate_port1;
                 if (string.Equals(rs232RS485_port2, "0"))
                 {
-                    modbusReplayStr = modbus_reply_delay_port2;
+                    modbusReplyStr = modbus_reply_delay_port2;
                     if (int.Parse(baud_rate_port2) <= 0) baud_rate_port2 = "2";
                     baudRateStr = baud_rate_port2;
                 }
                 else if (string.Equals(rs232RS485_port2, "1"))
                 {
-                    modbusReplayStr3 = modbus_reply_delay_port2;
+                    modbusReplyStr3 = modbus_reply_delay_port2;
                     if (int.Parse(baud_rate_port2) <= 0) baud_rate_port2 = "2";
                     baudRateStr3 = baud_rate_port2;
                 }
@@ -990,16 +990,16 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             InsertElement(xmlDocument, node, "termination_port2", "0");
             // Any baud outside 1-5, including the "0" of an unused slot, becomes 1.
             if (int.Parse(baudRateStr) <= 0 || int.Parse(baudRateStr) > 5) baudRateStr = "1";  
-            InsertElement(xmlDocument, node, "modbus_reply_delay_port1", modbusReplayStr);
+            InsertElement(xmlDocument, node, "modbus_reply_delay_port1", modbusReplyStr);
             InsertElement(xmlDocument, node, "baud_rate_port1", baudRateStr);
-            InsertElement(xmlDocument, node, "modbus_reply_delay_port2", modbusReplayStr1);
+            InsertElement(xmlDocument, node, "modbus_reply_delay_port2", modbusReplyStr1);
             if (int.Parse(baudRateStr1) <= 0 || int.Parse(baudRateStr1) > 5) baudRateStr1 = "1";
             InsertElement(xmlDocument, node, "baud_rate_port2", baudRateStr1);
-            InsertElement(xmlDocument, node, "modbus_reply_delay_port3", modbusReplayStr2);
+            InsertElement(xmlDocument, node, "modbus_reply_delay_port3", modbusReplyStr2);
             // Port3 baud is always written as "5"; the value collected in baudRateStr2 is not
             // used.
             InsertElement(xmlDocument, node, "baud_rate_port3", "5");
-            InsertElement(xmlDocument, node, "modbus_reply_delay_port4", modbusReplayStr3);
+            InsertElement(xmlDocument, node, "modbus_reply_delay_port4", modbusReplyStr3);
             if (int.Parse(baudRateStr3) <= 0 || int.Parse(baudRateStr3) > 5) baudRateStr3 = "1";
             InsertElement(xmlDocument, node, "baud_rate_port4", baudRateStr3);
 
