@@ -103,9 +103,9 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             // Inputs 17-20 (low 4 bits) stay where they are, and the bits for inputs 21 and up
             // move up 2 places to match the two-slot shift of analog inputs 21-26 to 23-28 below.
             // Example: 0x0030 (inputs 21, 22) becomes 0x00C0 (inputs 23, 24).
-            int tempNumber = (wordData[2] & 15) + ((wordData[2] & 65520) << 2);
+            int analogInUse17To32 = (wordData[2] & 15) + ((wordData[2] & 65520) << 2);
             byteData[1].InnerText = wordData[1].ToString();
-            byteData[2].InnerText = tempNumber.ToString();
+            byteData[2].InnerText = analogInUse17To32.ToString();
             byteData[3].InnerText = "0";
             byteData[4].InnerText = "0";
 
@@ -157,16 +157,16 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
                 errorMsg = "Template file can't be converted!";
                 return null;
             }
-            int tempNumber2 = Convert.ToInt32(C4_analogOutputsInUse_1_to_6.InnerText);
+            int analogOutputsInUse = Convert.ToInt32(C4_analogOutputsInUse_1_to_6.InnerText);
             // Outputs 1-2 keep their bits, and outputs 3 and up move 2 bits higher, matching the
             // move of analog outputs 3-6 to 5-8 in the dynamic and HMI sections. Example: 5
             // (outputs 1 and 3) gives 1 | (4 << 2) = 17 (outputs 1 and 5). Bits above 8 shifted
             // past bit 7 are kept in the int, not truncated.
-            int c4_in_use_1_2 = tempNumber2 & 3; 
-            int c4_in_use_3_4 = tempNumber2 & 252; 
-            tempNumber2 = c4_in_use_3_4 << 2 | c4_in_use_1_2; 
+            int c4_in_use_1_2 = analogOutputsInUse & 3; 
+            int c4_in_use_3_6 = analogOutputsInUse & 252; 
+            analogOutputsInUse = c4_in_use_3_6 << 2 | c4_in_use_1_2; 
             XmlNode c5_analogOutputsInUse_1_to_8 = AO_parent.AppendChild(xmlDocument.CreateElement("analog_outputs_in_use_1_to_8"));
-            c5_analogOutputsInUse_1_to_8.InnerText = tempNumber2.ToString();
+            c5_analogOutputsInUse_1_to_8.InnerText = analogOutputsInUse.ToString();
             // The C4 element is removed only after its value has been read and written into the
             // new C5 element.
             AO_parent.RemoveChild(C4_analogOutputsInUse_1_to_6);
@@ -494,10 +494,10 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             XmlNode controlOutputsType2 = xmlDocument.SelectSingleNode("/configuration/static_configuration/control_outputs_type2");
             for (int index = 1; index <= 10; index++)
             {
-                string status = "control_output_type2_" + index.ToString();
-                node = controlOutputsType2.SelectSingleNode(status);
+                string output = "control_output_type2_" + index.ToString();
+                node = controlOutputsType2.SelectSingleNode(output);
                 // This uses the same remap as the control_output outputs above.
-                int tempOutput = Convert.ToInt32(controlOutputsType2[status].InnerText);
+                int tempOutput = Convert.ToInt32(controlOutputsType2[output].InnerText);
                 if (tempOutput > 16)
                 {
                     if (tempOutput > 18)
@@ -817,17 +817,17 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             node = xmlDocument.SelectSingleNode("/configuration/dynamic_configuration/control_outputs");
             for (int index = 7; index <= 16; index++)
             {
-                XmlNode temp = node.AppendChild(xmlDocument.CreateElement("control_output" + index.ToString()));
-                InsertElement(xmlDocument, temp, "increase_max_on_time", "0");
-                InsertElement(xmlDocument, temp, "increase_off_time", "0");
-                InsertElement(xmlDocument, temp, "inc_on_time_dec_to_inc", "0");
-                InsertElement(xmlDocument, temp, "inc_off_time_dec_to_inc", "0");
-                InsertElement(xmlDocument, temp, "decrease_max_on_time", "0");
-                InsertElement(xmlDocument, temp, "decrease_off_time", "0");
-                InsertElement(xmlDocument, temp, "dec_on_time_inc_to_dec", "0");
-                InsertElement(xmlDocument, temp, "dec_off_time_inc_to_dec", "0");
-                InsertElement(xmlDocument, temp, "trans_rate_of_inc", "0");
-                InsertElement(xmlDocument, temp, "trans_rate_of_dec", "0");
+                XmlNode controlOutput = node.AppendChild(xmlDocument.CreateElement("control_output" + index.ToString()));
+                InsertElement(xmlDocument, controlOutput, "increase_max_on_time", "0");
+                InsertElement(xmlDocument, controlOutput, "increase_off_time", "0");
+                InsertElement(xmlDocument, controlOutput, "inc_on_time_dec_to_inc", "0");
+                InsertElement(xmlDocument, controlOutput, "inc_off_time_dec_to_inc", "0");
+                InsertElement(xmlDocument, controlOutput, "decrease_max_on_time", "0");
+                InsertElement(xmlDocument, controlOutput, "decrease_off_time", "0");
+                InsertElement(xmlDocument, controlOutput, "dec_on_time_inc_to_dec", "0");
+                InsertElement(xmlDocument, controlOutput, "dec_off_time_inc_to_dec", "0");
+                InsertElement(xmlDocument, controlOutput, "trans_rate_of_inc", "0");
+                InsertElement(xmlDocument, controlOutput, "trans_rate_of_dec", "0");
             }
 
             pids = xmlDocument.SelectSingleNode("/configuration/dynamic_configuration/pids");
@@ -876,14 +876,14 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             XmlNode faults_parent = xmlDocument.SelectSingleNode("/configuration/dynamic_configuration/faults");
             for (int index = 1; index <= 128; index++)
             {
-                XmlNode C5_fault = xmlDocument.SelectSingleNode("/configuration/dynamic_configuration/faults/fault" + index.ToString());
+                XmlNode c4_fault = xmlDocument.SelectSingleNode("/configuration/dynamic_configuration/faults/fault" + index.ToString());
                 // The C4 dynamic fault holds a single value, which becomes class. The action comes
                 // from the static faults saved earlier.
-                int tempAction = Convert.ToInt32(C5_fault.InnerText);
-                faults_parent.RemoveChild(C5_fault);
+                int faultClass = Convert.ToInt32(c4_fault.InnerText);
+                faults_parent.RemoveChild(c4_fault);
                 XmlNode fault = faults_parent.AppendChild(xmlDocument.CreateElement("fault" + index.ToString()));
                 InsertElement(xmlDocument, fault, "action", actionOfStatic128Faults[index].ToString());
-                InsertElement(xmlDocument, fault, "class", tempAction.ToString());
+                InsertElement(xmlDocument, fault, "class", faultClass.ToString());
             }
             faults_parent = xmlDocument.SelectSingleNode("/configuration/dynamic_configuration/faults");
             for (int index = 129; index <= 500; index++)        // faults 129 - 500
@@ -1129,12 +1129,12 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             }
 
             node = xmlDocument.SelectSingleNode("/configuration/hmi_config/analog_input_strings");
-            int tempDynNumber = 5;
+            int ctlLoopNumber = 5;
             // Analog inputs 27-38 get the labels CTL_LOOP_5 to CTL_LOOP_16, and 39-150 get empty
             // strings.
             for (int index = 27; index <= 38; index++)
             {
-                InsertElement(xmlDocument, node, "analog_input_" + index.ToString(), "CTL_LOOP_" + (tempDynNumber++).ToString());
+                InsertElement(xmlDocument, node, "analog_input_" + index.ToString(), "CTL_LOOP_" + (ctlLoopNumber++).ToString());
             }
             for (int index = 39; index <= 150; index++)
             {
@@ -1146,9 +1146,9 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             // reason, and then 21 and 22 get new labels.
             for (int index = 21; index <= 26; index++)
             {
-                XmlNode analogInput_unit_c4 = node.SelectSingleNode("analog_input_" + position_c4.ToString());
-                XmlNode analogInput_unit_c5 = node.SelectSingleNode("analog_input_" + position_c5.ToString());
-                analogInput_unit_c5.InnerText = analogInput_unit_c4.InnerText;
+                XmlNode analogInput_label_c4 = node.SelectSingleNode("analog_input_" + position_c4.ToString());
+                XmlNode analogInput_label_c5 = node.SelectSingleNode("analog_input_" + position_c5.ToString());
+                analogInput_label_c5.InnerText = analogInput_label_c4.InnerText;
                 position_c4--; position_c5--;
             }
             analogInput_reserved = node.SelectSingleNode("analog_input_" + 21.ToString());
@@ -1187,9 +1187,9 @@ namespace norriTec.Configurator.Centurion.C4ToC5ConversionUtility
             for (int index = 6; index >= 3; index--)
             {
                 node = xmlDocument.SelectSingleNode("/configuration/hmi_config/analog_output_strings/analog_output_" + index.ToString());  
-                string string1 = node.InnerText;
+                string label = node.InnerText;
                 node = xmlDocument.SelectSingleNode("/configuration/hmi_config/analog_output_strings/analog_output_" + (index + 2).ToString());
-                node.InnerText = string1;
+                node.InnerText = label;
             }
             for (int index = 3; index <= 4; index++)
             {
