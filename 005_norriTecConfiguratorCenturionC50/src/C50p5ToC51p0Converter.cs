@@ -27,11 +27,10 @@ namespace norriTec.Configurator.Centurion.C50p5ToC51p0ConversionUtility
             var document = new XmlDocument();
 
             // create the xml schema for validation of the input
-            var schema = new XmlSchema();
             // The same callback handles problems in the bundled schema itself, so a schema warning
             // also throws here.
             var stringText = new StringReader(Resources._1039v4_xsd);
-            schema = XmlSchema.Read(stringText, ValidationCallback);
+            var schema = XmlSchema.Read(stringText, ValidationCallback);
 
             // add schema to doc and then read in input file
             document.Schemas.Add(schema);
