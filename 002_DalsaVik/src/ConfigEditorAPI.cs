@@ -381,7 +381,7 @@ namespace DalsaVik
         /// </summary>
         private static int[] c4_region_sizes(cfXMLData Data)
         {
-            int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_rev_a_b_hardware == 3) ? s32_header_size_hmi : s32_header_size_no_hmi);
+            int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE) ? s32_header_size_hmi : s32_header_size_no_hmi);
             int s32_dynamic = get_size_value(Data, "size_of_dynamic");
             int[] as32_region_size = new int[3];
             int s32_region = 0;

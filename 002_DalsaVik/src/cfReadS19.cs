@@ -46,13 +46,13 @@ namespace DalsaVik
             // Hardware revisions 1, 2 and 4 use the two-file layout (static and EEPROM). Revision
             // 3 adds a third HMI image. Any other value leaves the data model untouched and
             // returns 0.
-            if ((frmGetConnection.s32_rev_a_b_hardware == 1) || (frmGetConnection.s32_rev_a_b_hardware == 2) || (frmGetConnection.s32_rev_a_b_hardware == 4))
+            if ((frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_A_B_TYPE_V190_OR_LESS) || (frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_A_B_TYPE_V200_PLUS) || (frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_OLD_CONFIGURATION))
             {
                 Data.reset_xml_data();
 
                 returnvalue = read_s19_files_no_hmi(Data, frmGetConnection.s32_rev_a_b_hardware);
             }
-            else if (frmGetConnection.s32_rev_a_b_hardware == 3)
+            else if (frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE)
             {
                 Data.reset_xml_data();
 
@@ -440,7 +440,7 @@ namespace DalsaVik
             s16_size_static = 0;
             s16_size_dynamic = 0;
             // Revision 3 uses the v2 schema; all others use the base schema.
-            if (s32_rev_a_b_hardware == 3)
+            if (s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE)
             {
                 StreamWriter sw_xsd2 = new StreamWriter(sz_application_directory + "1039v2.xsd");
                 sw_xsd2.Write(Properties.Resources._1039v2_xsd);
@@ -614,7 +614,7 @@ namespace DalsaVik
                                 if (szNodeName == "size_of_static")
                                 {
                                     s16_size_static = System.Convert.ToInt16(szData, 10);
-                                    if (s32_rev_a_b_hardware == 3)
+                                    if (s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE)
                                     {
                                         s16_size_static += 45;
                                     }
