@@ -42,13 +42,6 @@ namespace DalsaVik
         private const int s32_address_hmi = 0x084000;
         private const int s32_address_m2w = 0x088000;
 
-        /// <summary>
-        /// Bytes of header that cfReadS19 adds to size_of_static: 45 for the layouts with HMI
-        /// (board revision 3 and the C5 family) and 10 for the others.
-        /// </summary>
-        private const int s32_header_size_hmi = 45;
-        private const int s32_header_size_no_hmi = 10;
-
         private cf_comm_data comm_data = new cf_comm_data();
 
         /// <summary>
@@ -381,7 +374,7 @@ namespace DalsaVik
         /// </summary>
         private static int[] c4_region_sizes(cfXMLData Data)
         {
-            int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE) ? s32_header_size_hmi : s32_header_size_no_hmi);
+            int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE) ? cfReadS19.s32_header_size_hmi : cfReadS19.s32_header_size_no_hmi);
             int s32_dynamic = get_size_value(Data, "size_of_dynamic");
             int[] as32_region_size = new int[3];
             int s32_region = 0;
@@ -408,7 +401,7 @@ namespace DalsaVik
         /// </summary>
         private static int[] c5_region_sizes(cfXMLData Data)
         {
-            int s32_static = get_size_value(Data, "size_of_static") + s32_header_size_hmi;
+            int s32_static = get_size_value(Data, "size_of_static") + cfReadS19.s32_header_size_hmi;
             int s32_dynamic = get_size_value(Data, "size_of_dynamic");
             int[] as32_region_size = new int[2];
             int s32_region = 0;

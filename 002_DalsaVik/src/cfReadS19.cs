@@ -36,6 +36,13 @@ namespace DalsaVik
         public static int s16_size_dynamic;
         public static int s16_size_ctrl;
         public static int s32_file_crc;
+
+        /// <summary>
+        /// Bytes of header that the size passes add to size_of_static: 45 for the layouts with HMI
+        /// (board revision 3 and the C5 family) and 10 for the others.
+        /// </summary>
+        internal const int s32_header_size_hmi = 45;
+        internal const int s32_header_size_no_hmi = 10;
         
 
         //Read's in the configuration
@@ -616,11 +623,11 @@ namespace DalsaVik
                                     s16_size_static = System.Convert.ToInt16(szData, 10);
                                     if (s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE)
                                     {
-                                        s16_size_static += 45;
+                                        s16_size_static += s32_header_size_hmi;
                                     }
                                     else
                                     {
-                                        s16_size_static += 10;
+                                        s16_size_static += s32_header_size_no_hmi;
                                     }
                                 }
                                 if (szNodeName == "size_of_dynamic")
@@ -1227,7 +1234,7 @@ namespace DalsaVik
                                 s16_size_static = Convert.ToInt16(szData, 10);
                                 // The static size read from the image is adjusted by 45, as for
                                 // revision 3 in the S-record path.
-                                s16_size_static += 45;
+                                s16_size_static += s32_header_size_hmi;
                             }
                             if (szNodeName == "size_of_dynamic") s16_size_dynamic = Convert.ToInt16(szData, 10);
                             if (szNodeName == "size_of_ctl") s16_size_ctrl = Convert.ToInt16(szData, 10);
