@@ -492,7 +492,7 @@ namespace DalsaVik
                         {
                             // Past 50000 the index stops growing, which keeps it within the
                             // cfXMLData arrays.
-                            if (s32_ctl_end < 50000)
+                            if (s32_ctl_end < cfXMLData.XML_ARRAY_SIZE)
                             {
                                 s32_ctl_end++;
                             }
@@ -521,7 +521,7 @@ namespace DalsaVik
                         }
                         else
                         {
-                            if (s32_hmi_end < 50000)
+                            if (s32_hmi_end < cfXMLData.XML_ARRAY_SIZE)
                             {
                                 s32_hmi_end++;
                             }
@@ -566,7 +566,7 @@ namespace DalsaVik
                         }
                         else
                         {
-                            if (s32_ctl_end < 50000)
+                            if (s32_ctl_end < cfXMLData.XML_ARRAY_SIZE)
                             {
                                 s32_ctl_end++; // move to next data element.
                             }
@@ -596,7 +596,7 @@ namespace DalsaVik
                         }
                         else
                         {
-                            if (s32_hmi_end < 50000)
+                            if (s32_hmi_end < cfXMLData.XML_ARRAY_SIZE)
                             {
                                 s32_hmi_end++;
                             }
