@@ -71,11 +71,10 @@ namespace DalsaVik
 
         public byte read_s19_files_no_hmi(cfXMLData Data, int s32_rev_a_b_hardware)
         {
-            byte returnvalue = 0;
             // This first pass reads the header to find the static and dynamic region sizes used
             // for the split below. Its bool result is true for success, so only a failed size
             // pass sets returnvalue to 1, the code that the parse failure below also gives.
-            returnvalue = System.Convert.ToByte(!get_dynamic_static_sizes(s32_rev_a_b_hardware));
+            byte returnvalue = System.Convert.ToByte(!get_dynamic_static_sizes(s32_rev_a_b_hardware));
             try
             {
                 using (StreamReader sr = new StreamReader(sz_application_directory + "upload.s19"))
@@ -880,8 +879,7 @@ namespace DalsaVik
                                             }
                                         // Writes the current region index to the console for every
                                         // field.
-                                        string s_loop_select = "s32_s19_data_select " + s32_dynamic_static;
-                                        Console.Write(s_loop_select);
+                                        Console.Write("s32_s19_data_select " + s32_dynamic_static);
 
                                         Data.set_all_elements(szNodeName, szData, szType, s32_dataLength / 2);
                                             if (s32_dynamic_static == 0)
@@ -1058,16 +1056,9 @@ namespace DalsaVik
                     }
                 }
 
-                // The filler bytes are replaced by ReadBytes right after. ReadBytes returns fewer
-                // bytes near end of stream, so a short array is possible at the end of the image.
-                Byte[] bData = new byte[returnvalue];
-                for (int i = 0; i < returnvalue; i++)
-                {
-                    bData[i] = (Byte)53; 
-
-                }
-
-                bData = myBinReader.ReadBytes(returnvalue);
+                // ReadBytes returns fewer bytes near end of stream, so a short array is possible at
+                // the end of the image.
+                Byte[] bData = myBinReader.ReadBytes(returnvalue);
 
                 // Four-byte integers share their width with four-character strings, so the type
                 // decides which branch decodes them.
@@ -1337,9 +1328,6 @@ namespace DalsaVik
                             {
                                 if (reader.IsStartElement())
                                 {
-                                    szNodeName = reader.Name;
-                                    szType = "";
-                                    szData = "";
                                     s32_dataLength = get_xml_value(reader, schemaType, selectedBinReader, out szNodeName, out szType, out szData, IsLittleEndian);
 
                                     // Assign read to data.
@@ -1524,10 +1512,9 @@ namespace DalsaVik
 
         public char getHexByteData(char[] ac_Bytes, int s32_Index)
         {
-            char u8_retChar = '\0';
             // Combines two hex digit characters into one byte value, high nibble first. For
             // example, the characters '3' and 'F' give 3 << 4 | 15 = 63.
-            u8_retChar = (char)(convertToHex(ac_Bytes[s32_Index]) << 4);
+            char u8_retChar = (char)(convertToHex(ac_Bytes[s32_Index]) << 4);
             u8_retChar |= (convertToHex(ac_Bytes[s32_Index + 1]));
             return u8_retChar;
         }

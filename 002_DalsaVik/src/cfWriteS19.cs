@@ -185,7 +185,6 @@ namespace DalsaVik
                             // must hold an even number of characters, or the second ReadByte
                             // throws EndOfStreamException at the end.
                             byte b_rawData, b_nextRawData, b_tmpData;
-                            int index = 0;
 
                             //start reading the .rd file two characters at a time
                             while (reader.BaseStream.Position < reader.BaseStream.Length)
@@ -230,7 +229,6 @@ namespace DalsaVik
                                 // The first character is the high nibble. For example, "3F" gives
                                 // (3 << 4) + 15 = 0x3F.
                                 b_tmpData = (byte)((b_rawData << 4) + (b_nextRawData));
-                                index++;
 
                                 // write the byte to the binary file
                                 writer.Write(b_tmpData);
@@ -394,8 +392,7 @@ namespace DalsaVik
         {
             // This combines two hex characters into one byte value: "3F" gives 0x3F. There must be
             // a character at s32_Index + 1.
-            char u8_HexValue = (char)0x00;
-            u8_HexValue = (char)(convertToHex((char)ab_Bytes[s32_Index]) << 4);
+            char u8_HexValue = (char)(convertToHex((char)ab_Bytes[s32_Index]) << 4);
             u8_HexValue |= convertToHex((char)ab_Bytes[s32_Index + 1]);
             return u8_HexValue;
         }
@@ -651,17 +648,14 @@ namespace DalsaVik
         /// </summary>
         private UInt16 calc_config_checksum(cfXMLData Data, int s32_Counter, UInt16 u16_checksum_calc, Boolean isLittleEndian = false)
         {
-            int s32_element_count = Data.get_element_count();
             String Value = Data.get_element_data(s32_Counter);
             // Empty values and the "Root Element" marker add nothing to the sum.
             if (Value != "" && Value != "Root Element")
             {
                 bool IsStringVariable = false;
-                char[] cArray_char = new char[1];
-                cArray_char = Value.ToCharArray();
+                char[] cArray_char = Value.ToCharArray();
 
                 byte u8_index;
-                String sz_Name = Data.get_element_name(s32_Counter);
                 String sz_Type = Data.get_element_type(s32_Counter);
                 int s32_size = Data.get_element_size(s32_Counter);
                 byte[] buffer = new byte[s32_size];
@@ -742,8 +736,7 @@ namespace DalsaVik
             if (s_Value != "" && s_Value != "Root Element")
             {
                 bool IsStringVariable = false;
-                char[] cArray_char = new char[1];
-                cArray_char = s_Value.ToCharArray();
+                char[] cArray_char = s_Value.ToCharArray();
                 byte u8_index;
                 String sz_Name = Data.get_element_name(s32_Counter);
                 String sz_Type = Data.get_element_type(s32_Counter);
