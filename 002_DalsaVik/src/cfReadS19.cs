@@ -284,7 +284,7 @@ namespace DalsaVik
                                                 // The default branch treats the field as text. It
                                                 // takes s32_dataLength hex characters and turns each
                                                 // pair into one character.
-                                                szData = Convert.ToString(strData.Remove(s32_dataLength));
+                                                szData = strData.Remove(s32_dataLength);
                                                 strData = strData.Remove(0, s32_dataLength);
 
                                                 while (szData.Length > 2)
@@ -609,7 +609,7 @@ namespace DalsaVik
                                         }
                                         break;
                                     default:
-                                        szData = Convert.ToString(strData.Remove(s32_dataLength));
+                                        szData = strData.Remove(s32_dataLength);
                                         strData = strData.Remove(0, s32_dataLength);
                                         break;
                                 }
@@ -849,7 +849,7 @@ namespace DalsaVik
                                                     break;
                                                 default:
                                                     StringBuilder sb = new StringBuilder();
-                                                    szData = Convert.ToString(strData.Remove(s32_dataLength));
+                                                    szData = strData.Remove(s32_dataLength);
                                                     strData = strData.Remove(0, s32_dataLength);
                                                
                                                     while (szData.Length > 2)

@@ -369,7 +369,7 @@ namespace DalsaVik
             //mask out the lower 8 bits (0xFF)
             s32_Value = s32_Value & 0xFF;
             //get ones complement
-            s32_Value = (UInt16)(0xFF - s32_Value);
+            s32_Value = 0xFF - s32_Value;
 
             // This pads to two characters, so 0x05 becomes "05".
             String sz_Value = s32_Value.ToString("X");
