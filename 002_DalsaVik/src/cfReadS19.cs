@@ -108,7 +108,7 @@ namespace DalsaVik
                         int s32_dataLength = 0;
                         int s32_retData;
                         int s32_dynamic_static = 0;
-                        bool error_occured = false;
+                        bool b_error_occurred = false;
                         char[] chars = new char[5];
                         try
                         {
@@ -177,7 +177,7 @@ namespace DalsaVik
                                         // Read s19 file data
                                         if ((s32_dataLength <= strData.Length && szType != "System.String") || (szType == "System.String" && s32_dataLength < strData.Length))
                                         {
-                                            if (error_occured)
+                                            if (b_error_occurred)
                                             {
                                                 s_newLine = "35353535";
                                                 strData += s_newLine;
@@ -209,12 +209,12 @@ namespace DalsaVik
                                             // An S8 or S9 termination record means the image ran
                                             // out before the schema did. A fixed filler is
                                             // substituted so that the remaining fields still
-                                            // decode, and error_occured keeps feeding the filler
+                                            // decode, and b_error_occurred keeps feeding the filler
                                             // on later passes.
                                             if ((s_newLine.Contains("S8")) || (s_newLine.Contains("S9")))
                                             {
                                                 MessageBox.Show("S19 record too small.\r\nPossible bad internal configuration.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                                                error_occured = true;
+                                                b_error_occurred = true;
                                                 s_newLine = "35353535";
                                             }
                                             if (s_newLine.Remove(2) == "S2")
@@ -481,7 +481,7 @@ namespace DalsaVik
                 int s32_dataLength = 0;
                 int s32_retData;
                 int s32_dynamic_static = 0;
-                bool error_occured = false;
+                bool b_error_occurred = false;
                 char[] chars = new char[5];
                 try
                 {
@@ -542,7 +542,7 @@ namespace DalsaVik
                                 // Read s19 file data
                                 if ((s32_dataLength <= strData.Length && szType != "System.String") || (szType == "System.String" && s32_dataLength < strData.Length))
                                 {
-                                    if (error_occured)
+                                    if (b_error_occurred)
                                     {
                                         s_newLine = "35353535";
                                         strData += s_newLine;
@@ -568,7 +568,7 @@ namespace DalsaVik
                                     if ((s_newLine.Contains("S8")) || (s_newLine.Contains("S9")))
                                     {
                                         MessageBox.Show("Size of configuration elements not set.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                                        error_occured = true;
+                                        b_error_occurred = true;
                                         s_newLine = "35353535";
                                     }
                                     if (s_newLine.Remove(2) == "S2")
@@ -702,7 +702,7 @@ namespace DalsaVik
                             int s32_dataLength = 0;
                             int s32_retData;
                             int s32_dynamic_static = 0;
-                            bool error_occured = false;
+                            bool b_error_occurred = false;
                             char[] chars = new char[5];
                             try
                             {
@@ -764,7 +764,7 @@ namespace DalsaVik
                                             // Read s19 file data
                                             if ((s32_dataLength <= strData.Length && szType != "System.String") || (szType == "System.String" && s32_dataLength < strData.Length))
                                             {
-                                                if (error_occured)
+                                                if (b_error_occurred)
                                                 {
                                                     s_newLine = "35353535";
                                                     strData += s_newLine;
@@ -802,7 +802,7 @@ namespace DalsaVik
                                                 if ((s_newLine.Contains("S8")) || (s_newLine.Contains("S9")))
                                                 {
                                                     MessageBox.Show("S19 record too small.\r\nPossible bad internal configuration.\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                                                    error_occured = true;
+                                                    b_error_occurred = true;
                                                     s_newLine = "35353535";
                                                 }
                                                     if (s_newLine.Remove(2) == "S2")
