@@ -439,8 +439,8 @@ namespace DalsaVik
             // string to hold the file name the data gets written to.
             string sz_rd_raw_file_name = "";
 
-            // Flag to sense when processing the HMI data to skip M2W settings in file.
-            bool b_do_exit = true;
+            // Whether the first "hmi_config" element is still ahead, so that the HMI start moves on.
+            bool b_seeking_hmi_start = true;
 
             // count variable used to track how many configuration elements have been found.
             int s32_cnt;
@@ -496,7 +496,7 @@ namespace DalsaVik
                         }
                     }
 
-                    b_do_exit = true;
+                    b_seeking_hmi_start = true;
                     s32_hmi_start = s32_ctl_end;
                     s32_hmi_end = s32_ctl_end;
                     s32_cnt = 0;
@@ -509,7 +509,7 @@ namespace DalsaVik
                         if (sz_element_name == "hmi_config")
                         {
                             s32_cnt++;
-                            b_do_exit = false;
+                            b_seeking_hmi_start = false;
                         }
 
                         if (s32_cnt >= 2)
@@ -522,7 +522,7 @@ namespace DalsaVik
                             {
                                 s32_hmi_end++;
                             }
-                            if (b_do_exit)
+                            if (b_seeking_hmi_start)
                             {
                                 s32_hmi_start++;
                             }
@@ -570,7 +570,7 @@ namespace DalsaVik
                         }
                     }
 
-                    b_do_exit = true;
+                    b_seeking_hmi_start = true;
                     s32_hmi_start = s32_ctl_end;
                     s32_hmi_end = s32_ctl_end;
                     s32_cnt = 0;
@@ -584,7 +584,7 @@ namespace DalsaVik
                         if (sz_element_name == "hmi_config")
                         {
                             s32_cnt++;
-                            b_do_exit = false;
+                            b_seeking_hmi_start = false;
                         }
 
                         if (s32_cnt >= 2)
@@ -597,7 +597,7 @@ namespace DalsaVik
                             {
                                 s32_hmi_end++;
                             }
-                            if (b_do_exit)
+                            if (b_seeking_hmi_start)
                             {
                                 s32_hmi_start++;
                             }
