@@ -242,23 +242,23 @@ namespace DalsaVik
         //writing the S19 file; using S2 records
         private void write(String sz_file_name, cfXMLData Data)
         {
-            using (StreamWriter sw_xml_values = new StreamWriter(sz_file_name))
+            using (StreamWriter sw_s19_file = new StreamWriter(sz_file_name))
             {
                 // This is reset before writing so that a file without HMI data reports 0 as the
                 // HMI end address.
                 frmSendData.s32_end_hmi_record_address = 0;
                 // A fixed header record is written before any data records.
-                sw_xml_values.WriteLine("S006000043544C16");
+                sw_s19_file.WriteLine("S006000043544C16");
                 // Records go out in the order CTL, HMI, M2W, each starting at its own base
                 // address. writeFile makes the M2W raw file only for a set with HMI data.
-                write_s2_record_to_file(s32_start_address_ctl, cfReadS19.sz_application_directory + sz_raw_ctl_data_file_name, sw_xml_values);
+                write_s2_record_to_file(s32_start_address_ctl, cfReadS19.sz_application_directory + sz_raw_ctl_data_file_name, sw_s19_file);
                 if (b_add_hmi_data)
                 {
-                    write_s2_record_to_file(s32_start_address_hmi, cfReadS19.sz_application_directory + sz_raw_hmi_data_file_name, sw_xml_values);
-                    write_s2_record_to_file(s32_start_address_m2w, cfReadS19.sz_application_directory + sz_raw_m2w_data_file_name, sw_xml_values);
+                    write_s2_record_to_file(s32_start_address_hmi, cfReadS19.sz_application_directory + sz_raw_hmi_data_file_name, sw_s19_file);
+                    write_s2_record_to_file(s32_start_address_m2w, cfReadS19.sz_application_directory + sz_raw_m2w_data_file_name, sw_s19_file);
                 }
                 // A fixed termination record closes the file.
-                sw_xml_values.WriteLine("S804FFFFFFFE");
+                sw_s19_file.WriteLine("S804FFFFFFFE");
             }
 
             if (!frmGetConnection.b_save_temp_files)
