@@ -37,11 +37,6 @@ namespace DalsaVik
         public const string sz_target_c5_config = "config.bin";
         public const string sz_target_c5_eeprom = "eeprom.bin";
 
-        // Base addresses of the S2 records that cfWriteS19.writeFile emits for each block.
-        private const int s32_address_ctl = 0x0FC000;
-        private const int s32_address_hmi = 0x084000;
-        private const int s32_address_m2w = 0x088000;
-
         private cf_comm_data comm_data = new cf_comm_data();
 
         /// <summary>
@@ -112,8 +107,8 @@ namespace DalsaVik
             new cfWriteS19().writeFile(cfReadS19.sz_application_directory + "temp.s19", Data);
 
             // The reader takes its elements from the three regions in image order, CTL then HMI.
-            List<byte> ab_image = new List<byte>(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", s32_address_ctl, 0xFFFFFF));
-            ab_image.AddRange(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", s32_address_hmi, s32_address_m2w));
+            List<byte> ab_image = new List<byte>(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", cfWriteS19.s32_start_address_ctl, cfWriteS19.s32_full_range));
+            ab_image.AddRange(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", cfWriteS19.s32_start_address_hmi, cfWriteS19.s32_start_address_m2w));
             int[] as32_region_size = c4_region_sizes(Data);
             int s32_start = 0;
             string[] asz_targets = { sz_target_c4_static, sz_target_c4_eeprom, sz_target_c4_hmi };

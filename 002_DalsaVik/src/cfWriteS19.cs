@@ -11,9 +11,9 @@ namespace DalsaVik
     public class cfWriteS19
     {
         // The base memory addresses for the regions containing configuration parameters.
-        private const int s32_start_address_ctl = 0x0FC000; // CTL_CONFIG block
-        private const int s32_start_address_hmi = 0x084000; // HMI_CONFIG block
-        private const int s32_start_address_m2w = 0x088000; // M2W block
+        internal const int s32_start_address_ctl = 0x0FC000; // CTL_CONFIG block
+        internal const int s32_start_address_hmi = 0x084000; // HMI_CONFIG block
+        internal const int s32_start_address_m2w = 0x088000; // M2W block
 
         /// <summary>
         /// Reported as the M2W end address whatever the M2W file length is.
@@ -57,7 +57,7 @@ namespace DalsaVik
         private UInt16 u16_checksum_ctl;
 
         // 24 bit address range in memory.
-        private const int s32_full_range = 0xFFFFFF;
+        internal const int s32_full_range = 0xFFFFFF;
 
         // The number of data characters written per S2 record.
         private int s32_LineLength = 64;
