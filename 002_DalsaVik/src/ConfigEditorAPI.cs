@@ -65,7 +65,7 @@ namespace DalsaVik
 
         /// <summary>
         /// What the one attached device reports about itself, as its "key=value" lines; it also
-        /// sets frmGetConnection.s32_rev_a_b_hardware from the device's board revision.
+        /// sets frmGetConnection.s32_hardware_rev from the device's board revision.
         /// </summary>
         public Dictionary<string, string> ReadDeviceInfo(USBInterface usbi)
         {
@@ -78,7 +78,7 @@ namespace DalsaVik
             string sz_hardware_rev;
             int s32_hardware_rev;
             if (device_info.TryGetValue("hardware_rev", out sz_hardware_rev) && int.TryParse(sz_hardware_rev, out s32_hardware_rev))
-                frmGetConnection.s32_rev_a_b_hardware = s32_hardware_rev;
+                frmGetConnection.s32_hardware_rev = s32_hardware_rev;
             return device_info;
         }
 
@@ -134,7 +134,7 @@ namespace DalsaVik
             }
             cfReadS19 reader = new cfReadS19();
             cfXMLData Data = new cfXMLData();
-            if (!reader.get_dynamic_static_sizes(frmGetConnection.s32_rev_a_b_hardware) || (reader.read_s19_files(Data) != 0) || (Data.get_element_count() == 0))
+            if (!reader.get_dynamic_static_sizes(frmGetConnection.s32_hardware_rev) || (reader.read_s19_files(Data) != 0) || (Data.get_element_count() == 0))
                 throw new InvalidDataException("The configuration read from the device cannot be decoded.");
             write_xml_file(Data, sz_xml_file);
         }
@@ -369,7 +369,7 @@ namespace DalsaVik
         /// </summary>
         private static int[] c4_region_sizes(cfXMLData Data)
         {
-            int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE) ? cfReadS19.s32_header_size_hmi : cfReadS19.s32_header_size_no_hmi);
+            int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_hardware_rev == (int)hardware_rev_type.REV_C_PLUS_TYPE) ? cfReadS19.s32_header_size_hmi : cfReadS19.s32_header_size_no_hmi);
             int s32_dynamic = get_size_value(Data, "size_of_dynamic");
             int[] as32_region_size = new int[3];
             int s32_region = 0;

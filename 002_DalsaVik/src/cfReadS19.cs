@@ -53,28 +53,28 @@ namespace DalsaVik
             // Hardware revisions 1, 2 and 4 use the two-file layout (static and EEPROM). Revision
             // 3 adds a third HMI image. Any other value leaves the data model untouched and
             // returns 0.
-            if ((frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_A_B_TYPE_V190_OR_LESS) || (frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_A_B_TYPE_V200_PLUS) || (frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_OLD_CONFIGURATION))
+            if ((frmGetConnection.s32_hardware_rev == (int)hardware_rev_type.REV_A_B_TYPE_V190_OR_LESS) || (frmGetConnection.s32_hardware_rev == (int)hardware_rev_type.REV_A_B_TYPE_V200_PLUS) || (frmGetConnection.s32_hardware_rev == (int)hardware_rev_type.REV_C_OLD_CONFIGURATION))
             {
                 Data.reset_xml_data();
 
-                returnvalue = read_s19_files_no_hmi(Data, frmGetConnection.s32_rev_a_b_hardware);
+                returnvalue = read_s19_files_no_hmi(Data, frmGetConnection.s32_hardware_rev);
             }
-            else if (frmGetConnection.s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE)
+            else if (frmGetConnection.s32_hardware_rev == (int)hardware_rev_type.REV_C_PLUS_TYPE)
             {
                 Data.reset_xml_data();
 
-                returnvalue = read_s19_files_with_hmi(Data, frmGetConnection.s32_rev_a_b_hardware);
+                returnvalue = read_s19_files_with_hmi(Data, frmGetConnection.s32_hardware_rev);
             }
 
             return returnvalue;
         }
 
-        public byte read_s19_files_no_hmi(cfXMLData Data, int s32_rev_a_b_hardware)
+        public byte read_s19_files_no_hmi(cfXMLData Data, int s32_hardware_rev)
         {
             // This first pass reads the header to find the static and dynamic region sizes used
             // for the split below. Its bool result is true for success, so only a failed size
             // pass sets returnvalue to 1, the code that the parse failure below also gives.
-            byte returnvalue = System.Convert.ToByte(!get_dynamic_static_sizes(s32_rev_a_b_hardware));
+            byte returnvalue = System.Convert.ToByte(!get_dynamic_static_sizes(s32_hardware_rev));
             try
             {
                 using (StreamReader sr = new StreamReader(sz_application_directory + "upload.s19"))
@@ -438,7 +438,7 @@ namespace DalsaVik
         /// non-zero. It resets both to 0 first, so a header without either field reads to the end
         /// and leaves them at 0. It returns false if parsing threw.
         /// </summary>
-        public bool get_dynamic_static_sizes(int s32_rev_a_b_hardware)
+        public bool get_dynamic_static_sizes(int s32_hardware_rev)
         {
             XmlReaderSettings settings = new XmlReaderSettings();
             string sz_dev_num = "";
@@ -446,7 +446,7 @@ namespace DalsaVik
             s16_size_static = 0;
             s16_size_dynamic = 0;
             // Revision 3 uses the v2 schema; all others use the base schema.
-            if (s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE)
+            if (s32_hardware_rev == (int)hardware_rev_type.REV_C_PLUS_TYPE)
             {
                 StreamWriter sw_xsd2 = new StreamWriter(sz_application_directory + "1039v2.xsd");
                 sw_xsd2.Write(Properties.Resources._1039v2_xsd);
@@ -620,7 +620,7 @@ namespace DalsaVik
                                 if (szNodeName == "size_of_static")
                                 {
                                     s16_size_static = System.Convert.ToInt16(szData, 10);
-                                    if (s32_rev_a_b_hardware == (int)hardware_rev_type.REV_C_PLUS_TYPE)
+                                    if (s32_hardware_rev == (int)hardware_rev_type.REV_C_PLUS_TYPE)
                                     {
                                         s16_size_static += s32_header_size_hmi;
                                     }
@@ -675,7 +675,7 @@ namespace DalsaVik
         /// then the HMI part from xmlhmi.s19. It relies on 1039v2.xsd and .xml already having been
         /// written, which get_dynamic_static_sizes does for revision 3.
         /// </summary>
-        public byte read_s19_files_with_hmi(cfXMLData Data, int s32_rev_a_b_hardware)
+        public byte read_s19_files_with_hmi(cfXMLData Data, int s32_hardware_rev)
         {
             byte returnvalue = 0;
             try

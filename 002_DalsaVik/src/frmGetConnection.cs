@@ -10,7 +10,7 @@ namespace DalsaVik
         /// The board revision of the attached controller, as a hardware_rev_type value; it picks
         /// the layout that cfReadS19 decodes with.
         /// </summary>
-        public static int s32_rev_a_b_hardware = (int)hardware_rev_type.NONE_TYPE;
+        public static int s32_hardware_rev = (int)hardware_rev_type.NONE_TYPE;
 
         /// <summary>
         /// When true the intermediate S19 and XML files stay in the working directory, so that a
