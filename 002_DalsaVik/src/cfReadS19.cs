@@ -107,7 +107,7 @@ namespace DalsaVik
                         string s_newLine;
                         int s32_dataLength = 0;
                         int s32_retData;
-                        int s32_dynamic_static = 0;
+                        int s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_STATIC;
                         bool b_error_occurred = false;
                         char[] chars = new char[5];
                         try
@@ -185,7 +185,7 @@ namespace DalsaVik
                                         }
                                         else
                                         {
-                                            if (s32_dynamic_static == 0)
+                                            if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_STATIC)
                                             {
                                                 s_newLine = sr.ReadLine();
                                                 // Skips blank or non-record lines and the S0 header,
@@ -322,7 +322,7 @@ namespace DalsaVik
                                         // The byte width passed to the data model is half of the
                                         // hex character count.
                                         Data.set_all_elements(szNodeName, szData, szType, s32_dataLength / 2);
-                                        if (s32_dynamic_static == 0)
+                                        if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_STATIC)
                                         {
                                             // Counts down the static region one field at a time,
                                             // in bytes. Once the field just read uses up the
@@ -338,12 +338,12 @@ namespace DalsaVik
                                                 // check below subtract nothing for the field that
                                                 // triggered the switch.
                                                 s32_dataLength = 0;
-                                                s32_dynamic_static = 1;
+                                                s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_DYNAMIC;
                                                 strData = "";
                                             }
                                         }
 
-                                        if (s32_dynamic_static == 1)
+                                        if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_DYNAMIC)
                                         {
                                             if (s16_size_dynamic >= s32_dataLength)
                                             {
@@ -480,7 +480,7 @@ namespace DalsaVik
                 string s_newLine;
                 int s32_dataLength = 0;
                 int s32_retData;
-                int s32_dynamic_static = 0;
+                int s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_STATIC;
                 bool b_error_occurred = false;
                 char[] chars = new char[5];
                 try
@@ -560,7 +560,7 @@ namespace DalsaVik
                                     // region.
                                     if (s_newLine.Contains("S0"))
                                     {
-                                        if (s32_dynamic_static == 0)
+                                        if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_STATIC)
                                         {
                                             s_newLine = sr.ReadLine();
                                         }
@@ -701,7 +701,7 @@ namespace DalsaVik
                             string s_newLine;
                             int s32_dataLength = 0;
                             int s32_retData;
-                            int s32_dynamic_static = 0;
+                            int s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_STATIC;
                             bool b_error_occurred = false;
                             char[] chars = new char[5];
                             try
@@ -775,7 +775,7 @@ namespace DalsaVik
                                                 
                                                 // s32_dynamic_static selects the source: 0 is the
                                                 // static image, 1 the EEPROM image, 2 the HMI image.
-                                                if (s32_dynamic_static == 0)
+                                                if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_STATIC)
                                                 {
                                                     s_newLine = sr.ReadLine();
                                                     while (!s_newLine.Contains("S") || s_newLine.Contains("S0"))
@@ -783,7 +783,7 @@ namespace DalsaVik
                                                         s_newLine = sr.ReadLine();
                                                     }
                                                 }
-                                                else if (s32_dynamic_static == 1)
+                                                else if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_DYNAMIC)
                                                 {
                                                     s_newLine = eesr.ReadLine();
                                                     while (!s_newLine.Contains("S") || s_newLine.Contains("S0"))
@@ -882,7 +882,7 @@ namespace DalsaVik
                                         Console.Write("s32_s19_data_select " + s32_dynamic_static);
 
                                         Data.set_all_elements(szNodeName, szData, szType, s32_dataLength / 2);
-                                            if (s32_dynamic_static == 0)
+                                            if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_STATIC)
                                             {
                                                 if (s16_size_static > s32_dataLength / 2)
                                                 {
@@ -891,7 +891,7 @@ namespace DalsaVik
                                                 else
                                                 {
                                                     s32_dataLength = 0;
-                                                    s32_dynamic_static = 1;
+                                                    s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_DYNAMIC;
                                                     strData = "";
                                                 }
                                             }
@@ -899,7 +899,7 @@ namespace DalsaVik
                                             // the HMI image and drops buffered text. The HMI
                                             // region has no size limit and continues to the end of
                                             // the schema.
-                                            if (s32_dynamic_static == 1)
+                                            if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_DYNAMIC)
                                             {
                                                 if (s16_size_dynamic > s32_dataLength / 2)
                                                 {
@@ -908,7 +908,7 @@ namespace DalsaVik
                                                 else
                                                 {
                                                     s32_dataLength = 0;
-                                                    s32_dynamic_static = 2;
+                                                    s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_HMI;
                                                     strData = "";
                                                 }
                                             }
@@ -1321,7 +1321,7 @@ namespace DalsaVik
                         string szNodeName, szType, szData;
                         int s32_dataLength = 0;
 
-                        int s32_dynamic_static = 0;
+                        int s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_STATIC;
                         try
                         {
                             while (!reader.EOF)
@@ -1341,7 +1341,7 @@ namespace DalsaVik
                                             }
                                         }
                                         Data.set_all_elements(szNodeName, szData, szType, s32_dataLength);
-                                            if (s32_dynamic_static == 0)
+                                            if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_STATIC)
                                             {
                                                 // Here sizes and widths are both in bytes. The
                                                 // region ends when the remainder hits zero or can no
@@ -1355,14 +1355,14 @@ namespace DalsaVik
                                                 if ((s16_size_static == 0) || (s16_size_static < s32_dataLength))
                                                 {
                                                     s32_dataLength = 0;
-                                                    s32_dynamic_static = 1;
+                                                    s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_DYNAMIC;
                                                     if(b_use_eeprom_file == true)
                                                     {
                                                         selectedBinReader = ee_myBinReader;
                                                     }
                                                 }
                                             }
-                                        if (s32_dynamic_static == 1)
+                                        if (s32_dynamic_static == (int)READ_S19_DATA_TYPE.S19_DATA_DYNAMIC)
                                         {
                                             if (s16_size_dynamic >= s32_dataLength)
                                             {
@@ -1371,7 +1371,7 @@ namespace DalsaVik
                                             if ((s16_size_dynamic == 0) || (s16_size_dynamic < s32_dataLength))
                                                 {
                                                 s32_dataLength = 0;
-                                                s32_dynamic_static = 2;
+                                                s32_dynamic_static = (int)READ_S19_DATA_TYPE.S19_DATA_HMI;
                                                 selectedBinReader = myBinReader;
                                                 // The control region is read from config.bin
                                                 // starting at the absolute offset s16_size_ctrl,
