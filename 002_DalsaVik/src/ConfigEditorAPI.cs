@@ -104,11 +104,13 @@ namespace DalsaVik
             {
                 File.WriteAllBytes(cfReadS19.sz_application_directory + "tempM2W.bin", new byte[0]);
             }
-            new cfWriteS19().writeFile(cfReadS19.sz_application_directory + "temp.s19", Data);
+            string sz_image = cfReadS19.sz_application_directory + "temp.s19";
+            new cfWriteS19().writeFile(sz_image, Data);
 
             // The reader takes its elements from the three regions in image order, CTL then HMI.
-            List<byte> ab_image = new List<byte>(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", cfWriteS19.s32_start_address_ctl, cfWriteS19.s32_full_range));
-            ab_image.AddRange(read_s2_records(cfReadS19.sz_application_directory + "temp.s19", cfWriteS19.s32_start_address_hmi, cfWriteS19.s32_start_address_m2w));
+            string[] asz_records = File.ReadAllLines(sz_image);
+            List<byte> ab_image = new List<byte>(read_s2_records(asz_records, cfWriteS19.s32_start_address_ctl, cfWriteS19.s32_full_range));
+            ab_image.AddRange(read_s2_records(asz_records, cfWriteS19.s32_start_address_hmi, cfWriteS19.s32_start_address_m2w));
             int[] as32_region_size = c4_region_sizes(Data);
             int s32_start = 0;
             string[] asz_targets = { sz_target_c4_static, sz_target_c4_eeprom, sz_target_c4_hmi };
@@ -426,10 +428,10 @@ namespace DalsaVik
         /// <summary>
         /// The data bytes of the S2 records whose address lies in [s32_from, s32_to).
         /// </summary>
-        private static List<byte> read_s2_records(string sz_file, int s32_from, int s32_to)
+        private static List<byte> read_s2_records(string[] asz_records, int s32_from, int s32_to)
         {
             List<byte> ab_data = new List<byte>();
-            foreach (string sz_line in File.ReadAllLines(sz_file))
+            foreach (string sz_line in asz_records)
             {
                 if (!sz_line.StartsWith("S2")) continue;
                 int s32_address = Convert.ToInt32(sz_line.Substring(4, 6), 16);
