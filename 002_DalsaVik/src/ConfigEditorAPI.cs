@@ -373,7 +373,7 @@ namespace DalsaVik
         {
             int s32_static = get_size_value(Data, "size_of_static") + ((frmGetConnection.s32_hardware_rev == (int)hardware_rev_type.REV_C_PLUS_TYPE) ? cfReadS19.s32_header_size_hmi : cfReadS19.s32_header_size_no_hmi);
             int s32_dynamic = get_size_value(Data, "size_of_dynamic");
-            int[] as32_region_size = new int[3];
+            int[] as32_region_size = new int[2];
             int s32_region = 0;
             for (int s32_element = 0; (s32_element < Data.get_element_count()) && (s32_region < 2); s32_element++)
             {
